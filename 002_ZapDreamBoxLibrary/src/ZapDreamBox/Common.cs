@@ -226,13 +226,16 @@ namespace ZapDreamBox
             {
                 foreach (var timer in timers.Timers)
                 {
-                    // Start and Duration are compared as strings, and Start + Duration joins the
-                    // two texts together, so the order is lexical rather than by time.
-                    if (epg.Start.CompareTo(timer.TimeBegin) >= 0 && (epg.Start + epg.Duration).CompareTo(timer.TimeEnd) <= 0)
+                    // Start, Duration and the timer bounds are Unix seconds, compared as numbers.
+                    var start = double.Parse(epg.Start, CultureInfo.InvariantCulture);
+                    var end = start + double.Parse(epg.Duration, CultureInfo.InvariantCulture);
+                    var timeBegin = double.Parse(timer.TimeBegin, CultureInfo.InvariantCulture);
+                    var timeEnd = double.Parse(timer.TimeEnd, CultureInfo.InvariantCulture);
+                    if (start >= timeBegin && end <= timeEnd)
                         result = 0;
-                    if (epg.Start.CompareTo(timer.TimeBegin) < 0 && (epg.Start + epg.Duration).CompareTo(timer.TimeBegin) > 0)
+                    if (start < timeBegin && end > timeBegin)
                         result = -1;
-                    if (epg.Start.CompareTo(timer.TimeEnd) < 0 && (epg.Start + epg.Duration).CompareTo(timer.TimeEnd) > 0)
+                    if (start < timeEnd && end > timeEnd)
                         result = 1;
 
                     // The first timer that matches decides the result; later timers are not
@@ -291,14 +294,14 @@ namespace ZapDreamBox
         }
 
         /// <summary>
-        /// CodeBase is a file: URI, so the "file:\" prefix left after GetDirectoryName is stripped
-        /// to give a plain path.
+        /// CodeBase is a file: URI, so the "file:\" prefix (Windows) or "file:" prefix (Mono) left
+        /// after GetDirectoryName is stripped to give a plain path.
         /// </summary>
         public static string GetStartupPath()
         {
             var result = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
             if (!string.IsNullOrEmpty(result))
-                result = result.Replace(@"file:\", "");
+                result = result.Replace(@"file:\", "").Replace("file:", "");
             return result;
         }
 

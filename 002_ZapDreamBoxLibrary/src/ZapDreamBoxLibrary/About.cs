@@ -127,4 +127,17 @@ namespace ZapDreamBoxLibrary
         [XmlElement("e2nim")]
         public e2nim Nim { get; set; }
     }
+
+    /// <summary>
+    /// One tuner of the box, as listed under e2tunerinfo.
+    /// </summary>
+    [Serializable]
+    public class e2nim
+    {
+        [XmlElement("e2name")]
+        public string Name { get; set; }
+
+        [XmlElement("e2type")]
+        public string Type { get; set; }
+    }
 }

@@ -53,4 +53,20 @@ namespace ZapDreamBoxLibrary
 
         public OSType OsType { get; set; }
     }
+
+    public enum OSType
+    {
+        Unknown,
+        Windows95,
+        Windows98,
+        Windows98SecondEdition,
+        WindowsMe,
+        WindowsNT351,
+        WindowsNT4,
+        Windows2000,
+        WindowsXP,
+        WindowsServer2003,
+        WindowsVista,
+        Windows7
+    }
 }

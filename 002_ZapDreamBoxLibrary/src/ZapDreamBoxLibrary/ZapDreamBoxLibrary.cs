@@ -745,7 +745,7 @@ namespace ZapDreamBoxLibrary.Helper
 			// Whitespace is removed before the suffix regex runs, so "France 2 HD" becomes
 			// "france2hd" and then "france2".
 			var stripped = StripChars.Replace(name, string.Empty);
-			stripped = ZapDreamBox.Common.RemoveDiacritics(stripped, toLower: true);
+			stripped = ZapDreamBox.Common.RemoveDiacritics(stripped, true).ToLowerInvariant();
 			// One pass removes only the last suffix: "Canal+ HD" becomes "canal+", not "canal".
 			stripped = StripSuffix.Replace(stripped, string.Empty);
 			// HTML entity left over from XMLTV feeds
