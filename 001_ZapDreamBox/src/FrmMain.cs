@@ -14,6 +14,7 @@ using ZapDreamBoxLibrary.BusinessLogic;
 using System.Configuration;
 using NLog;
 using Properties = ZapEnigma2.Properties;
+using PowerState = ZapDreamBoxLibrary.PowerState;
 
 namespace ZapDreamBox
 {

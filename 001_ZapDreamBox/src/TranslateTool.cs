@@ -23,13 +23,13 @@ namespace ZapDreamBox
             if (string.IsNullOrEmpty(language)) language = "English";
             Translations txtList = new Translations();
             string resFile = null;
-            if (File.Exists(Path.Combine(Common.GetStartupPath(), "language." + language + ".xml")))
+            if (File.Exists(Path.Combine(Common.GetStartupPath(), "Language." + language + ".xml")))
             {
-                resFile = Path.Combine(Common.GetStartupPath(), "language." + language + ".xml");
+                resFile = Path.Combine(Common.GetStartupPath(), "Language." + language + ".xml");
             }
-            else if(File.Exists(Path.Combine(Common.GetStartupPath(), "Language/language." + language + ".xml")))
+            else if(File.Exists(Path.Combine(Common.GetStartupPath(), "Language/Language." + language + ".xml")))
             {
-                resFile = Path.Combine(Common.GetStartupPath(), "Language/language." + language + ".xml");
+                resFile = Path.Combine(Common.GetStartupPath(), "Language/Language." + language + ".xml");
             }
             if (!string.IsNullOrEmpty(resFile))
             {

@@ -1129,7 +1129,7 @@ namespace ZapDreamBox
         {
             StartWatch();
             var askToDownloadAgain = false;
-            var path = Path.Combine(Application.StartupPath, "Data");
+            var path = Path.Combine(Application.StartupPath, "data");
             var fileName = "";
             try
             {
@@ -2068,7 +2068,7 @@ namespace ZapDreamBox
             openFileDialog1.FileName = "";
             if (openFileDialog1.ShowDialog(this) == DialogResult.OK)
             {
-                var path = Path.Combine(Application.StartupPath, "Data");
+                var path = Path.Combine(Application.StartupPath, "data");
                 try
                 {
                     // The chosen file overwrites Complet.xml and the whole form reloads from it.

@@ -850,6 +850,7 @@ namespace ZapDreamBox
             listEPG.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             listEPG.Columns.AddRange(new ColumnHeader[] { columnHeader1, columnHeader2 });
             listEPG.ContextMenuStrip = contextMenuStrip1;
+            listEPG.SmallImageList = imageList1;
             listEPG.FullRowSelect = true;
             listEPG.GridLines = true;
             listEPG.HideSelection = false;
