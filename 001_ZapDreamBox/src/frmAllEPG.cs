@@ -525,9 +525,10 @@ namespace ZapDreamBox
                                             }
                                             else
                                             {
-                                                // Manual choices are appended as "displayname;id",
-                                                // one per line.
-                                                AppendMatchingChannelInFile(tvChannel.displayname + ";" + tvChannel.id);
+                                                // Manual choices are appended as "receiver
+                                                // name;guide name", one per line, the form
+                                                // GetMatchingChannels reads back.
+                                                AppendMatchingChannelInFile(service.Name + ";" + tvChannel.displayname);
                                                 report.MatchedManual++;
                                             }
                                         }

@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using ZapDreamBoxLibrary;
+
+namespace ZapDreamBox.Tests
+{
+    /// <summary>
+    /// Runs tests on one UI thread with a message loop, as the program runs, and reaches the
+    /// forms' private members the way their menus and buttons do.
+    /// </summary>
+    internal static class Ui
+    {
+        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        private static readonly SynchronizationContext Context = StartUiThread();
+
+        public static readonly string RepositoryRoot =
+            Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(Ui).Assembly.Location), "..", "..", "..", "..", ".."));
+
+        public static readonly string ReceiverPort = "18089";
+
+        public static DreamBoxSettings Receiver => new DreamBoxSettings
+        {
+            IPAddress = "127.0.0.1", Port = ReceiverPort, Scheme = "http", Login = "root", Password = "dreambox"
+        };
+
+        public static string VlcLog => Environment.GetEnvironmentVariable("ZAPDREAMBOX_VLC_LOG");
+
+        private static SynchronizationContext StartUiThread()
+        {
+            SynchronizationContext context = null;
+            var ready = new ManualResetEventSlim();
+            var thread = new Thread(() =>
+            {
+                context = new WindowsFormsSynchronizationContext();
+                SynchronizationContext.SetSynchronizationContext(context);
+                ready.Set();
+                Application.Run();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            ready.Wait();
+            return context;
+        }
+
+        /// <summary>
+        /// Points the program's settings at the receiver stand-in and the VLC stand-in.
+        /// </summary>
+        public static void UseStandIns()
+        {
+            var settings = ZapEnigma2.Properties.Settings.Default;
+            settings.IpDreambox = "127.0.0.1";
+            settings.PortDreamBox = ReceiverPort;
+            settings.Scheme = "http";
+            settings.UserName = "root";
+            settings.Password = "dreambox";
+            settings.VlcPath = Path.Combine(RepositoryRoot, "stubs", "vlc");
+        }
+
+        public static void Run(Func<Task> test)
+        {
+            var done = new TaskCompletionSource<bool>();
+            Context.Post(async _ =>
+            {
+                try
+                {
+                    await test();
+                    done.SetResult(true);
+                }
+                catch (Exception ex)
+                {
+                    done.SetException(ex);
+                }
+                finally
+                {
+                    foreach (var form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        form.Dispose();
+                    }
+                }
+            }, null);
+            if (Task.WhenAny(done.Task, Task.Delay(TimeSpan.FromMinutes(3))).Result != done.Task)
+            {
+                throw new TimeoutException("The test did not finish in time.");
+            }
+
+            done.Task.GetAwaiter().GetResult();
+        }
+
+        public static async Task Until(Func<bool> condition, string what, int seconds = 30)
+        {
+            var clock = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (clock.Elapsed.TotalSeconds > seconds)
+                {
+                    throw new TimeoutException("Waited in vain for: " + what);
+                }
+
+                await Task.Delay(20);
+            }
+        }
+
+        /// <summary>
+        /// Waits for a window of type T to open (a modal one runs its own message loop, in which
+        /// this continues).
+        /// </summary>
+        public static async Task<T> Opened<T>() where T : Form
+        {
+            await Until(() => Application.OpenForms.OfType<T>().Any(f => f.Visible), typeof(T).Name + " to open");
+            return Application.OpenForms.OfType<T>().First(f => f.Visible);
+        }
+
+        /// <summary>
+        /// Waits for a message box, returns its title and closes it.
+        /// </summary>
+        public static async Task<string> MessageBoxClosed()
+        {
+            Form box = null;
+            await Until(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName.Contains("MessageBox") && f.Visible)) != null,
+                "a message box");
+            var title = box.Text;
+            box.Close();
+            return title;
+        }
+
+        public static T Get<T>(object target, string field) =>
+            (T)target.GetType().GetField(field, Members).GetValue(target);
+
+        public static object Call(object target, string method, params object[] arguments)
+        {
+            var found = target.GetType().GetMethods(Members).Single(m => m.Name == method && m.GetParameters().Length == arguments.Length &&
+                m.GetParameters().Select((p, i) => arguments[i] == null || p.ParameterType.IsInstanceOfType(arguments[i])).All(ok => ok));
+            return found.Invoke(target, arguments);
+        }
+
+        public static async Task<T> CallAsync<T>(object target, string method, params object[] arguments) =>
+            await (Task<T>)Call(target, method, arguments);
+
+        public static List<string> VlcStarts() =>
+            File.Exists(VlcLog) ? File.ReadAllLines(VlcLog).ToList() : new List<string>();
+    }
+}
