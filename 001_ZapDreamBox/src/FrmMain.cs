@@ -1008,6 +1008,8 @@ namespace ZapDreamBox
             // they have been saved once.
             if (Properties.Settings.Default.Width > 0 && Properties.Settings.Default.Height > 0)
             {
+                // Mono centres a CenterScreen window after Load; Manual keeps the saved place.
+                this.StartPosition = FormStartPosition.Manual;
                 this.Left = Properties.Settings.Default.Left;
                 this.Top = Properties.Settings.Default.Top;
                 this.Width = Properties.Settings.Default.Width;

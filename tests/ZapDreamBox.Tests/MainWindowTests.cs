@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Xunit;
 using ZapDreamBoxLibrary;
 using ZapDreamBoxLibrary.BusinessLogic;
+using Timer = ZapDreamBoxLibrary.Timer;
 
 namespace ZapDreamBox.Tests
 {
@@ -134,6 +135,281 @@ namespace ZapDreamBox.Tests
                 await Ui.Until(() => Ui.VlcStarts().Count > started, "VLC to start");
                 Assert.EndsWith($"\thttp://root:dreambox@127.0.0.1:{Ui.ReceiverPort}/file?file={HttpUtility.UrlEncode(((Movie)row.Tag).FileName)}",
                     Ui.VlcStarts().Last());
+            });
+        }
+
+        [Fact]
+        public void Preferences_SavesTheConnectionSettingsAndUsesThemAtOnce()
+        {
+            Ui.Run(async () =>
+            {
+                var main = new FrmMain();
+                Ui.UseStandIns();
+                await Ui.WhileModal(() => Ui.Call(main, "preferencesToolStripMenuItem_Click", main, EventArgs.Empty), async () =>
+                {
+                    var dialog = await Ui.Opened<frmNetwork>();
+                    Ui.Get<TextBox>(dialog, "txtAddress").Text = "localhost";
+                    Ui.Get<TextBox>(dialog, "txtPassword").Text = "secret";
+                    Ui.Get<Button>(dialog, "btnOK").PerformClick();
+                });
+
+                Assert.Equal("localhost", ZapEnigma2.Properties.Settings.Default.IpDreambox);
+                Assert.Equal("secret", ZapEnigma2.Properties.Settings.Default.Password);
+                var used = Ui.Get<DreamBoxSettings>(main, "_dreamboxSettings");
+                Assert.Equal("localhost", used.IPAddress);
+                Assert.Equal("secret", used.Password);
+                Assert.Equal(Ui.ReceiverPort, used.Port);
+            });
+        }
+
+        [Fact]
+        public void Epg_ListsEventsMarksTimersAndAddsATimerWithTheMinutesBeforeAndAfter()
+        {
+            Ui.Run(async () =>
+            {
+                var main = await Connected();
+                var recording = (await Receiver.GetTimerList()).Timers.First(t => t.State == "2");
+                var row = Rows(main).First(r => r.Tag is Service s && s.Reference == recording.ServiceReference);
+                row.Selected = true;
+
+                Ui.Call(main, "ctxMenuEPG_Click", main, EventArgs.Empty);
+                var epg = await Ui.Opened<frmEPG>();
+                var list = Ui.Get<ListView>(epg, "listEPG");
+                await Ui.Until(() => list.Items.Count > 2, "the events");
+                var marked = list.Items.Cast<ListViewItem>().First(i => i.ImageIndex == 0);
+                Assert.Equal(Color.FromArgb(255, 230, 230), marked.SubItems[1].BackColor);
+                Assert.StartsWith(((Event)list.Items[0].Tag).Title, Ui.Get<TextBox>(epg, "txtDescription").Text);
+
+                var last = list.Items[list.Items.Count - 1];
+                var evt = (Event)last.Tag;
+                Ui.Get<TextBox>(epg, "txtSearch").Text = evt.Title;
+                Ui.Get<Button>(epg, "btnSearch").PerformClick();
+                Assert.Equal(evt.Title, ((Event)list.SelectedItems[0].Tag).Title);
+
+                last.Selected = true;
+                Ui.Get<ComboBox>(epg, "combBefore").Text = "5";
+                Ui.Get<ComboBox>(epg, "combAfter").Text = "10";
+                Ui.Get<Button>(epg, "btnAddTimer").PerformClick();
+                Assert.Equal("RECORD", await Ui.MessageBoxAnswered());
+                epg.Close();
+
+                var start = long.Parse(evt.Start);
+                var timer = (await Receiver.GetTimerList()).Timers.Single(t => t.ServiceReference == evt.ServiceReference && t.Name == evt.Title);
+                Assert.Equal((start - 5 * 60).ToString(), timer.TimeBegin);
+                Assert.Equal((start + long.Parse(evt.Duration) + 10 * 60).ToString(), timer.TimeEnd);
+            });
+        }
+
+        [Fact]
+        public void AddForRecord_AddsATimerForTheChannelsFirstEvent()
+        {
+            Ui.Run(async () =>
+            {
+                var main = await Connected();
+                var row = Rows(main).Where(r => r.Tag is Service s && !s.IsSeparator).ElementAt(1);
+                var service = (Service)row.Tag;
+                row.Selected = true;
+                var first = (await Receiver.GetEventList(service.Reference)).Events[0];
+
+                Ui.Call(main, "mnuAddForRecord_Click", main, EventArgs.Empty);
+
+                Assert.Equal("RECORD", await Ui.MessageBoxAnswered());
+                var timer = (await Receiver.GetTimerList()).Timers.Single(t => t.ServiceReference == service.Reference && t.Name == first.Title);
+                Assert.Equal(first.Start, timer.TimeBegin);
+            });
+        }
+
+        [Fact]
+        public void ShowTimer_ListsTimersAndDeletesTheCheckedOnes()
+        {
+            Ui.Run(async () =>
+            {
+                var main = await Connected();
+                var timers = (await Receiver.GetTimerList()).Timers;
+                await Ui.WhileModal(() => Ui.Call(main, "showTimerToolStripMenuItem_Click", main, EventArgs.Empty), async () =>
+                {
+                    var window = await Ui.Opened<frmTimer>();
+                    var list = Ui.Get<ListView>(window, "listTimers");
+                    await Ui.Until(() => list.Items.Count == timers.Count, "the timers");
+                    var rows = list.Items.Cast<ListViewItem>().ToList();
+                    Assert.All(rows.Where(r => ((Timer)r.Tag).State == "2"), r => Assert.True(r.SubItems[1].ForeColor == Color.Red && r.Text.EndsWith("(Recording)")));
+                    Assert.All(rows.Where(r => ((Timer)r.Tag).State == "3"), r => Assert.True(r.Checked && r.ForeColor == Color.LightSlateGray));
+                    Assert.Equal(rows.Where(r => ((Timer)r.Tag).State != "3"), rows.Where(r => !r.Checked));
+
+                    Ui.Get<Button>(window, "btnDelete").PerformClick();
+                    await Ui.Until(() => !Receiver.GetTimerList().Result.Timers.Any(t => t.State == "3"), "the ended timers to be deleted");
+                    Assert.Equal(timers.Count(t => t.State != "3"), list.Items.Count);
+                    window.Close();
+                });
+            });
+        }
+
+        [Fact]
+        public void DeleteMovie_DeletesTheRecordingAndItsRow()
+        {
+            Ui.Run(async () =>
+            {
+                var main = await Connected();
+                var row = Rows(main).Last(r => r.Tag is Movie);
+                var movie = (Movie)row.Tag;
+                row.Selected = true;
+
+                Ui.Call(main, "mnuDeleteMovie_Click", main, EventArgs.Empty);
+
+                await Ui.Until(() => !Rows(main).Contains(row), "the row to go");
+                Assert.DoesNotContain((await Receiver.GetMovieList()).Movies, m => m.ServiceReference == movie.ServiceReference);
+            });
+        }
+
+        [Fact]
+        public void DownloadMovie_CopiesTheRecordingOrReportsTheFailure()
+        {
+            Ui.Run(async () =>
+            {
+                var movie = (await Receiver.GetMovieList()).Movies.First(m => m.FileName.EndsWith(".ts"));
+                var file = System.IO.Path.GetTempFileName();
+                var trans = TranslateTool.GetTranslations("English");
+                var download = new frmDownload(movie, file, Ui.Receiver, trans);
+                download.ShowDialog();
+                Assert.Null(download.Error);
+                Assert.Equal(long.Parse(movie.FileSize), new System.IO.FileInfo(file).Length);
+
+                var missing = new Movie { FileName = "/media/hdd/movie/none.ts", Title = "none" };
+                var failed = new frmDownload(missing, file, Ui.Receiver, trans);
+                failed.ShowDialog();
+                Assert.StartsWith("Download failed: ", failed.Error);
+                System.IO.File.Delete(file);
+            });
+        }
+
+        [Fact]
+        public void Power_SendsTheStateAndLogsTheStandby()
+        {
+            Ui.Run(async () =>
+            {
+                var main = await Connected();
+
+                Ui.Get<ToolStripMenuItem>(main, "mnuDeepStandby").PerformClick();
+                await Ui.Until(() => Ui.Get<TextBox>(main, "txtMsg").Text.Contains("New Power State: DeepStandby"), "the new power state");
+                Ui.Get<ToolStripMenuItem>(main, "mnuRestartEnigma").PerformClick();
+                await Ui.Until(() => Receiver.SetPowerState(EnumPowerState.Standby).Result.InstandBy == "true", "the receiver to be back");
+                await Receiver.SetPowerState(EnumPowerState.Standby);
+            });
+        }
+
+        [Fact]
+        public void WebRemote_SendsKeysAndVolumeAndShowsTheAnswer()
+        {
+            Ui.Run(async () =>
+            {
+                var main = await Connected();
+                await Ui.WhileModal(() => Ui.Call(main, "mnuWebRemote_Click", main, EventArgs.Empty), async () =>
+                {
+                    var remote = await Ui.Opened<frmRemote>();
+                    var status = Ui.Get<Label>(remote, "lblStatus");
+                    Ui.Get<Button>(remote, "btnMenu").PerformClick();
+                    await Ui.Until(() => status.Text.Contains("139"), "the key's answer");
+                    var before = int.Parse((await Receiver.SetVolume("set50")).Current);
+                    Ui.Get<Button>(remote, "btnVolumeUp").PerformClick();
+                    await Ui.Until(() => status.Text.Contains("Volume: 55"), "the volume's answer");
+                    remote.Close();
+                });
+            });
+        }
+
+        [Fact]
+        public void FontSize_BiggerAndSmallerResizeTheListAndAreSaved()
+        {
+            Ui.Run(async () =>
+            {
+                var main = new FrmMain();
+                var list = Ui.Get<ListView>(main, "listChannels");
+                var size = list.Font.Size;
+                Ui.Get<ToolStripMenuItem>(main, "mnuFontBigger").PerformClick();
+                Assert.Equal(size + 1, list.Font.Size);
+                Assert.Equal(size + 1, ZapEnigma2.Properties.Settings.Default.FontSize);
+                Ui.Get<ToolStripMenuItem>(main, "ctxtMenuFontSmaller").PerformClick();
+                Assert.Equal(size, list.Font.Size);
+                ZapEnigma2.Properties.Settings.Default.Reload();
+                Assert.Equal(size, ZapEnigma2.Properties.Settings.Default.FontSize);
+                await Task.Yield();
+            });
+        }
+
+        [Fact]
+        public void Language_RelabelsTheWindowAndIsSaved()
+        {
+            Ui.Run(async () =>
+            {
+                var main = new FrmMain();
+                var menu = Ui.Get<ToolStripMenuItem>(main, "mnuEdit").DropDownItems.OfType<ToolStripMenuItem>().Single(m => m.Text == "Language");
+                try
+                {
+                    menu.DropDownItems.Cast<ToolStripItem>().Single(m => m.Text == "Test").PerformClick();
+                    Assert.Equal("Test Edit", Ui.Get<ToolStripMenuItem>(main, "mnuEdit").Text);
+                    ZapEnigma2.Properties.Settings.Default.Reload();
+                    Assert.Equal("Test", ZapEnigma2.Properties.Settings.Default.Language);
+                }
+                finally
+                {
+                    menu.DropDownItems.Cast<ToolStripItem>().Single(m => m.Text == "English").PerformClick();
+                }
+
+                Assert.Equal("Edit", Ui.Get<ToolStripMenuItem>(main, "mnuEdit").Text);
+                await Task.Yield();
+            });
+        }
+
+        [Fact]
+        public void About_ShowsTheProductAndVersion()
+        {
+            Ui.Run(async () =>
+            {
+                var main = new FrmMain();
+                await Ui.WhileModal(() => Ui.Call(main, "AboutToolStripMenuItem_Click", main, EventArgs.Empty), async () =>
+                {
+                    var about = await Ui.Opened<AboutBox>();
+                    Assert.Equal("ZapDreamBox", Ui.Get<Label>(about, "lblProductName").Text);
+                    Assert.StartsWith("Version ", Ui.Get<Label>(about, "lblVersion").Text);
+                    about.Close();
+                });
+            });
+        }
+
+        [Fact]
+        public void Quit_SavesTheBoundsThatTheNextStartRestores()
+        {
+            Ui.Run(async () =>
+            {
+                var main = new FrmMain();
+                main.Show();
+                main.SetBounds(40, 30, 700, 500);
+                Ui.Get<ToolStripMenuItem>(main, "mnuQuit").PerformClick();
+                await Task.Yield();
+
+                var next = new FrmMain();
+                next.Show();
+                Assert.Equal(new Rectangle(40, 30, 700, 500), next.Bounds);
+            });
+        }
+
+        [Fact]
+        public void Background_PollingFollowsThePlayingChannelAndTheRecordingIndicatorBlinks()
+        {
+            Ui.Run(async () =>
+            {
+                var main = await Connected();
+                var other = Rows(main).Select(r => r.Tag).OfType<Service>().Last(s => !s.IsSeparator && s.Reference != Ui.Get<Service>(main, "_currentChannel").Reference);
+                await Receiver.Zap(other.Reference);
+
+                Ui.Call(main, "timer2_Tick", main, EventArgs.Empty);
+                await Ui.Until(() => Ui.Get<Service>(main, "_currentChannel").Reference == other.Reference, "the new playing channel");
+                Assert.Equal("Watch " + other.Name, Ui.Get<Button>(main, "btnWatchChannel").Text);
+
+                var indicator = Ui.Get<PictureBox>(main, "picRecording");
+                var shown = indicator.Visible;
+                Ui.Call(main, "timerRecording_Tick", main, EventArgs.Empty);
+                Assert.NotEqual(shown, indicator.Visible);
             });
         }
     }

@@ -119,16 +119,53 @@ namespace ZapDreamBox.Tests
         }
 
         /// <summary>
-        /// Waits for a message box, returns its title and closes it.
+        /// Waits for a message box, presses its button (or closes it) and returns its title.
         /// </summary>
-        public static async Task<string> MessageBoxClosed()
+        public static async Task<string> MessageBoxAnswered(string button = null)
         {
             Form box = null;
             await Until(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().FullName.Contains("MessageBox") && f.Visible)) != null,
                 "a message box");
             var title = box.Text;
-            box.Close();
+            var pressed = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == button);
+            if (pressed != null)
+            {
+                pressed.PerformClick();
+            }
+            else
+            {
+                box.Close();
+            }
+
             return title;
+        }
+
+        /// <summary>
+        /// Drives a modal window: drive starts (up to its first wait), then open shows the window
+        /// and returns once drive has closed it. A failing drive closes the window.
+        /// </summary>
+        public static async Task WhileModal(Action open, Func<Task> drive)
+        {
+            async Task Guarded()
+            {
+                try
+                {
+                    await drive();
+                }
+                catch
+                {
+                    foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        form.Close();
+                    }
+
+                    throw;
+                }
+            }
+
+            var driving = Guarded();
+            open();
+            await driving;
         }
 
         public static T Get<T>(object target, string field) =>
