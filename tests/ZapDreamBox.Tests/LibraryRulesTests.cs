@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Xml.Serialization;
 using Xunit;
 using ZapDreamBox;
@@ -75,6 +76,36 @@ namespace ZapDreamBox.Tests
             Assert.True(StringSimilarity.JaroWinkler("tf1series", "tf1seriesfilms") >= 0.90);
             Assert.True(StringSimilarity.JaroWinkler("arte", "m6") < 0.90);
             Assert.Equal(0.0, StringSimilarity.JaroWinkler("", ""));
+        }
+
+        [Fact]
+        public void Receiver_AWrongPasswordOrNoAnswerReachesErrorWithEmptyLists()
+        {
+            var wrong = Ui.Receiver;
+            wrong.Password = "wrong";
+            var denied = new Enigma2BusinessLogic(wrong).GetTimerList().Result;
+            Assert.Contains("401", denied.Error);
+            Assert.Empty(denied.Timers);
+
+            var closed = Ui.Receiver;
+            closed.Port = "1";
+            var silent = new Enigma2BusinessLogic(closed).GetEventList("1:0:1:").Result;
+            Assert.True(silent.IsError);
+            Assert.Empty(silent.Events);
+
+            Assert.True(new Enigma2BusinessLogic(null).About().Result.IsError);
+        }
+
+        [Fact]
+        public void Bouquets_AreCachedOnlyWhenAsked()
+        {
+            var data = new ZapDreamBoxLibrary.BusinessLogic.DataLayerBusinessLogic();
+
+            var cached = data.GetEnigma2BouqueAndChannels(Ui.Receiver, true).Result;
+
+            Assert.Same(cached, data.GetEnigma2BouqueAndChannels(Ui.Receiver, true).Result);
+            Assert.NotSame(cached, data.GetEnigma2BouqueAndChannels(Ui.Receiver, false).Result);
+            Assert.Contains(cached, b => b.Channels.Services.Any(s => s.IsSeparator));
         }
     }
 }
