@@ -49,9 +49,10 @@ namespace ZapDreamBox
         private int _tryDownloadFileAgain;
         private tv _xmlTv;
         /// <summary>
-        /// {API_KEY} is replaced with the stored key at download time.
+        /// {API_KEY} is replaced with the stored key at download time. The app.config appSettings
+        /// entry XMLTV_DOWNLOAD_URL, when present, takes the place of this address.
         /// </summary>
-        private const string XmlTvDownloadUrl = "https://calbero.com/api/xmltv/{API_KEY}.xml.gz";
+        private static readonly string XmlTvDownloadUrl = System.Configuration.ConfigurationManager.AppSettings["XMLTV_DOWNLOAD_URL"] ?? "https://calbero.com/api/xmltv/{API_KEY}.xml.gz";
         /// <summary>
         /// Jaro-Winkler scores run from 0 to 1. Only candidates scoring at least this value are
         /// accepted without asking the user.
@@ -456,11 +457,12 @@ namespace ZapDreamBox
                     var matchingChannels = GetMatchingChannels();
                     var result = new List<GuideTvChannelReference>();
                     var dontCareChannel = LoadDontCareChannel();
+                    var savedReferences = LoadReferenceChannel();
                     var report = new MatchingReport();
 
                     // Per-service order of attempts: skip separators, skip don't-care channels,
-                    // try an exact or fuzzy name match, then the MatchChannels.txt table, and
-                    // finally ask the user. Cancelling the dialog leaves the service orphaned.
+                    // keep the saved mapping, try an exact or fuzzy name match, then the
+                    // MatchChannels.txt table, and finally ask the user. Cancelling the dialog leaves the service orphaned.
                     foreach (var bouquet in _bouquetList)
                     {
                         foreach (var service in bouquet.Channels.Services)
@@ -478,8 +480,11 @@ namespace ZapDreamBox
 
                             report.TotalEnigma2Services++;
                             tvChannel tvChannel;
-                            ChannelMatchKind kind;
-                            tvChannel = GetTvChannel(service.Name, out kind);
+                            ChannelMatchKind kind = ChannelMatchKind.None;
+                            // A saved mapping (from an earlier match or the matching dialog) is
+                            // kept while its channel is still in the guide.
+                            var savedId = savedReferences.FirstOrDefault(x => x.Service?.Reference == service.Reference)?.XmlTvChannel?.id;
+                            tvChannel = _xmlTv.channel.FirstOrDefault(x => x.id == savedId) ?? GetTvChannel(service.Name, out kind);
                             if (kind == ChannelMatchKind.Exact) report.MatchedExact++;
                             else if (kind == ChannelMatchKind.Fuzzy)
                             {

@@ -17,7 +17,7 @@ namespace ZapDreamBox.Tests
     /// </summary>
     internal static class Ui
     {
-        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
 
         private static readonly SynchronizationContext Context = StartUiThread();
 
@@ -88,6 +88,8 @@ namespace ZapDreamBox.Tests
             }, null);
             if (Task.WhenAny(done.Task, Task.Delay(TimeSpan.FromMinutes(3))).Result != done.Task)
             {
+                // Closing the windows ends any modal loop the test is stuck in.
+                Context.Post(_ => Application.OpenForms.Cast<Form>().ToList().ForEach(f => f.Close()), null);
                 throw new TimeoutException("The test did not finish in time.");
             }
 
@@ -166,6 +168,17 @@ namespace ZapDreamBox.Tests
             var driving = Guarded();
             open();
             await driving;
+        }
+
+        /// <summary>
+        /// Answers an open or save file dialog with a path, as a user typing it would.
+        /// </summary>
+        public static async Task FileChosen(FileDialog dialog, string path)
+        {
+            Form form = null;
+            await Until(() => (form = (Form)typeof(FileDialog).GetField("form", Members).GetValue(dialog)) != null && form.Visible, "the file dialog");
+            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Members).GetValue(dialog)).Text = path;
+            ((Button)typeof(FileDialog).GetField("openSaveButton", Members).GetValue(dialog)).PerformClick();
         }
 
         public static T Get<T>(object target, string field) =>
