@@ -266,14 +266,17 @@ namespace ZapDreamBox.Tests
         {
             Ui.Run(async () =>
             {
-                var movie = (await Receiver.GetMovieList()).Movies.First(m => m.FileName.EndsWith(".ts"));
-                var file = System.IO.Path.GetTempFileName();
-                var trans = TranslateTool.GetTranslations("English");
-                var download = new frmDownload(movie, file, Ui.Receiver, trans);
-                download.ShowDialog();
-                Assert.Null(download.Error);
-                Assert.Equal(long.Parse(movie.FileSize), new System.IO.FileInfo(file).Length);
+                var main = await Connected();
+                var row = Rows(main).First(r => r.Tag is Movie);
+                var movie = (Movie)row.Tag;
+                row.Selected = true;
+                var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".ts");
 
+                await Ui.WhileModal(() => Ui.Call(main, "mnuDownloadMovie_Click", main, EventArgs.Empty),
+                    () => Ui.FileChosen(Ui.Get<SaveFileDialog>(main, "saveFileDialog1"), file));
+
+                Assert.Equal(long.Parse(movie.FileSize), new System.IO.FileInfo(file).Length);
+                var trans = TranslateTool.GetTranslations("English");
                 var missing = new Movie { FileName = "/media/hdd/movie/none.ts", Title = "none" };
                 var failed = new frmDownload(missing, file, Ui.Receiver, trans);
                 failed.ShowDialog();
