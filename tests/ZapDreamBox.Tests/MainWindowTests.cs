@@ -172,13 +172,26 @@ namespace ZapDreamBox.Tests
                 var row = Rows(main).First(r => r.Tag is Service s && s.Reference == recording.ServiceReference);
                 row.Selected = true;
 
+                var guide = System.IO.Path.Combine(Application.StartupPath, "data", "Complet.xml");
+                if (!System.IO.File.Exists(guide))
+                {
+                    using (var web = new System.Net.WebClient())
+                    using (var unzip = new System.IO.Compression.GZipStream(web.OpenRead("http://127.0.0.1:18090/api/xmltv/ZAPTESTKEY.xml.gz"), System.IO.Compression.CompressionMode.Decompress))
+                    using (var reader = new System.IO.StreamReader(unzip))
+                    {
+                        System.IO.File.WriteAllText(guide, reader.ReadToEnd().Replace("<!DOCTYPE tv SYSTEM \"xmltv.dtd\">", ""));
+                    }
+                }
+
                 Ui.Call(main, "ctxMenuEPG_Click", main, EventArgs.Empty);
                 var epg = await Ui.Opened<frmEPG>();
                 var list = Ui.Get<ListView>(epg, "listEPG");
                 await Ui.Until(() => list.Items.Count > 2, "the events");
                 var marked = list.Items.Cast<ListViewItem>().First(i => i.ImageIndex == 0);
                 Assert.Equal(Color.FromArgb(255, 230, 230), marked.SubItems[1].BackColor);
-                Assert.StartsWith(((Event)list.Items[0].Tag).Title, Ui.Get<TextBox>(epg, "txtDescription").Text);
+                var details = Ui.Get<TextBox>(epg, "txtDescription").Text;
+                Assert.StartsWith(((Event)list.Items[0].Tag).Title, details);
+                Assert.Contains("Category: ", details);
 
                 var last = list.Items[list.Items.Count - 1];
                 var evt = (Event)last.Tag;
