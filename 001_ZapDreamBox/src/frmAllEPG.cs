@@ -462,7 +462,8 @@ namespace ZapDreamBox
 
                     // Per-service order of attempts: skip separators, skip don't-care channels,
                     // keep the saved mapping, try an exact or fuzzy name match, then the
-                    // MatchChannels.txt table, and finally ask the user. Cancelling the dialog leaves the service orphaned.
+                    // MatchChannels.txt table, and finally ask the user. Cancelling the dialog
+                    // leaves the service orphaned.
                     foreach (var bouquet in _bouquetList)
                     {
                         foreach (var service in bouquet.Channels.Services)

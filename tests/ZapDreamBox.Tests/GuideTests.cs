@@ -35,6 +35,8 @@ namespace ZapDreamBox.Tests
         /// </summary>
         private static async Task<frmAllEPG> OpenGuide()
         {
+            // The main window creates the data folder at its start.
+            Directory.CreateDirectory(Data);
             ApiKeyStore.Save(Key);
             var bouquets = await new DataLayerBusinessLogic().GetEnigma2BouqueAndChannels(Ui.Receiver, false);
             var guide = new frmAllEPG(bouquets, Ui.Receiver, TranslateTool.GetTranslations("English"), new Logos());
@@ -74,6 +76,7 @@ namespace ZapDreamBox.Tests
         {
             Ui.Run(async () =>
             {
+                Directory.CreateDirectory(Data);
                 foreach (var file in new[] { Guide, Path.Combine(Data, "DontCareChannel.json"), Path.Combine(Data, "ChannelReferences.json"),
                              Path.Combine(Application.StartupPath, "MatchChannels.txt") })
                 {
