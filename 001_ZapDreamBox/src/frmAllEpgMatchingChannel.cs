@@ -36,35 +36,21 @@ namespace ZapEnigma2
         {
             var seen = new HashSet<string>();
             this.listServices.BeginUpdate();
-            foreach (var bouquet in bouquetList ?? new BouquetList())
+            foreach (var bouquet in bouquetList)
             {
-                var services = bouquet?.Channels?.Services;
-                if (services == null)
+                foreach (var service in bouquet.Channels.Services)
                 {
-                    continue;
-                }
-
-                foreach (var service in services)
-                {
-                    if (service?.Reference == null || service.Name == null ||
-                        service.Reference.EndsWith(service.Name))
-                    {
-                        continue; // separator
-                    }
-
-                    if (!seen.Add(service.Reference))
+                    // Separators, as the guide tells them, and channels seen in an earlier bouquet.
+                    if (service.Reference.EndsWith(service.Name) || !seen.Add(service.Reference))
                     {
                         continue;
                     }
 
-                    var reference = channelReferences?.FirstOrDefault(x =>
-                        x?.Service?.Reference == service.Reference && x.XmlTvChannel != null);
                     var row = new ServiceRow
                     {
                         Service = service,
-                        Channel = reference?.XmlTvChannel,
-                        IsDontCare = dontCareChannels != null &&
-                                     dontCareChannels.Any(x => x?.Service?.Reference == service.Reference)
+                        Channel = channelReferences?.FirstOrDefault(x => x.Service.Reference == service.Reference)?.XmlTvChannel,
+                        IsDontCare = dontCareChannels != null && dontCareChannels.Any(x => x.Service.Reference == service.Reference)
                     };
 
                     var item = new ListViewItem(service.Name) {Tag = row};
@@ -83,8 +69,7 @@ namespace ZapEnigma2
             }
 
             this.listGuideChannels.BeginUpdate();
-            foreach (var channel in xmlTv.channel.Where(x => x != null)
-                         .OrderBy(GetName, StringComparer.CurrentCultureIgnoreCase))
+            foreach (var channel in xmlTv.channel.OrderBy(GetName, StringComparer.CurrentCultureIgnoreCase))
             {
                 this.listGuideChannels.Items.Add(new GuideChannelItem(channel));
             }

@@ -35,23 +35,16 @@ namespace ZapDreamBox
         private void FillChannels(tvChannel[] channels, List<tvChannel> suggestions)
         {
             this.listChannels.BeginUpdate();
-            if (suggestions != null)
+            foreach (var channel in suggestions)
             {
-                foreach (var channel in suggestions.Where(x => x != null))
-                {
-                    this.listChannels.Items.Add(new ChannelItem(channel, GetName(channel) + "  (suggested)"));
-                }
+                this.listChannels.Items.Add(new ChannelItem(channel, GetName(channel) + "  (suggested)"));
             }
 
             this.listChannels.Items.Add(new ChannelItem(null, NotInGuideText));
 
-            if (channels != null)
+            foreach (var channel in channels.OrderBy(GetName, StringComparer.CurrentCultureIgnoreCase))
             {
-                foreach (var channel in channels.Where(x => x != null)
-                             .OrderBy(GetName, StringComparer.CurrentCultureIgnoreCase))
-                {
-                    this.listChannels.Items.Add(new ChannelItem(channel, GetName(channel)));
-                }
+                this.listChannels.Items.Add(new ChannelItem(channel, GetName(channel)));
             }
             this.listChannels.EndUpdate();
         }

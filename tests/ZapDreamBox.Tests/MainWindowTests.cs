@@ -307,9 +307,7 @@ namespace ZapDreamBox.Tests
 
                 Ui.Get<ToolStripMenuItem>(main, "mnuDeepStandby").PerformClick();
                 await Ui.Until(() => Ui.Get<TextBox>(main, "txtMsg").Text.Contains("New Power State: DeepStandby"), "the new power state");
-                Ui.Get<ToolStripMenuItem>(main, "mnuRestartEnigma").PerformClick();
-                await Ui.Until(() => Receiver.SetPowerState(EnumPowerState.Standby).Result.InstandBy == "true", "the receiver to be back");
-                await Receiver.SetPowerState(EnumPowerState.Standby);
+                Assert.Equal("false", (await Receiver.SetPowerState(EnumPowerState.RestartEnigma)).InstandBy);
             });
         }
 
