@@ -511,6 +511,13 @@ namespace ZapDreamBox
         /// </summary>
         private async Task Log(string msg)
         {
+            // The EPG pass logs from a worker thread, which has no UI context to schedule on.
+            if (InvokeRequired)
+            {
+                await (Task)Invoke(new Func<Task>(() => Log(msg)));
+                return;
+            }
+
             TaskScheduler uiScheduler = TaskScheduler.FromCurrentSynchronizationContext();
 
             await Task.Factory.StartNew(() =>
