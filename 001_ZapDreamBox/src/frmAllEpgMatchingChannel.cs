@@ -103,7 +103,8 @@ namespace ZapEnigma2
         private void UpdateButtons()
         {
             var item = SelectedServiceItem;
-            this.btnAssign.Enabled = item != null && this.listGuideChannels.SelectedItem != null;
+            // A don't-care row keeps its state: the reload skips it before it reads the mapping.
+            this.btnAssign.Enabled = item != null && !((ServiceRow) item.Tag).IsDontCare && this.listGuideChannels.SelectedItem != null;
             this.btnRemove.Enabled = item != null && ((ServiceRow) item.Tag).Channel != null;
         }
 
@@ -138,7 +139,7 @@ namespace ZapEnigma2
         private void listGuideChannels_DoubleClick(object sender, EventArgs e)
         {
             var mouse = this.listGuideChannels.PointToClient(Cursor.Position);
-            if (this.listGuideChannels.IndexFromPoint(mouse) != ListBox.NoMatches)
+            if (this.btnAssign.Enabled && this.listGuideChannels.IndexFromPoint(mouse) != ListBox.NoMatches)
             {
                 Assign();
             }
