@@ -40,8 +40,10 @@ namespace ZapDreamBox.Tests
             ApiKeyStore.Save(Key);
             var bouquets = await new DataLayerBusinessLogic().GetEnigma2BouqueAndChannels(Ui.Receiver, false);
             var guide = new frmAllEPG(bouquets, Ui.Receiver, TranslateTool.GetTranslations("English"), new Logos());
+            // The answers start first: Show runs the guide's Load, which may ask before it returns.
+            var listed = Listed(guide);
             guide.Show();
-            await Listed(guide);
+            await listed;
             return guide;
         }
 
@@ -316,9 +318,13 @@ namespace ZapDreamBox.Tests
                 {
                     var dialog = await Ui.Opened<ZapEnigma2.frmAllEpgMatchingChannel>();
                     var services = Ui.Get<ListView>(dialog, "listServices");
+                    var channels = Ui.Get<ListBox>(dialog, "listGuideChannels");
+                    // A channel marked "not in the guide" is skipped by the reload: it cannot be assigned.
+                    services.Items.Cast<ListViewItem>().First(r => r.Text == "Jeunesse Arc-en-Ciel").Selected = true;
+                    channels.SelectedIndex = 0;
+                    Assert.False(Ui.Get<Button>(dialog, "btnAssign").Enabled);
                     var row = services.Items.Cast<ListViewItem>().First(r => r.Text == "Rivage TV");
                     row.Selected = true;
-                    var channels = Ui.Get<ListBox>(dialog, "listGuideChannels");
                     channels.SelectedIndex = channels.Items.Cast<object>().ToList().FindIndex(c => c.ToString() == "Horizon 2");
                     Ui.Get<Button>(dialog, "btnAssign").PerformClick();
                     service = row.Text;

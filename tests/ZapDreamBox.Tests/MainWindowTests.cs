@@ -82,6 +82,23 @@ namespace ZapDreamBox.Tests
         }
 
         [Fact]
+        public void Connect_AReceiverErrorIsLoggedAndTheEpgPassFinishes()
+        {
+            Ui.Run(async () =>
+            {
+                var main = await Connected();
+                ZapEnigma2.Properties.Settings.Default.Password = "wrongpw";
+                Ui.Call(main, "LoadData");
+                await Ui.Until(() => Ui.Get<Button>(main, "btnGo").Enabled, "Connect to come back", 60);
+
+                var log = Ui.Get<TextBox>(main, "txtMsg").Text;
+                Assert.Contains("(401) Unauthorized", log);
+                Assert.Equal(2, log.Split('\n').Count(l => l.EndsWith("Refreshing EPG finished.\r")));
+                Assert.True(Ui.Get<System.Windows.Forms.Timer>(main, "timer1").Enabled);
+            });
+        }
+
+        [Fact]
         public void Watch_ZapsThenOpensTheStreamInVlc()
         {
             Ui.Run(async () =>
@@ -144,6 +161,7 @@ namespace ZapDreamBox.Tests
             Ui.Run(async () =>
             {
                 var main = new FrmMain();
+                main.Show();
                 Ui.UseStandIns();
                 await Ui.WhileModal(() => Ui.Call(main, "preferencesToolStripMenuItem_Click", main, EventArgs.Empty), async () =>
                 {
@@ -337,6 +355,7 @@ namespace ZapDreamBox.Tests
             Ui.Run(async () =>
             {
                 var main = new FrmMain();
+                main.Show();
                 var list = Ui.Get<ListView>(main, "listChannels");
                 var size = list.Font.Size;
                 Ui.Get<ToolStripMenuItem>(main, "mnuFontBigger").PerformClick();
@@ -356,6 +375,7 @@ namespace ZapDreamBox.Tests
             Ui.Run(async () =>
             {
                 var main = new FrmMain();
+                main.Show();
                 var menu = Ui.Get<ToolStripMenuItem>(main, "mnuEdit").DropDownItems.OfType<ToolStripMenuItem>().Single(m => m.Text == "Language");
                 try
                 {
@@ -380,6 +400,7 @@ namespace ZapDreamBox.Tests
             Ui.Run(async () =>
             {
                 var main = new FrmMain();
+                main.Show();
                 await Ui.WhileModal(() => Ui.Call(main, "AboutToolStripMenuItem_Click", main, EventArgs.Empty), async () =>
                 {
                     var about = await Ui.Opened<AboutBox>();
