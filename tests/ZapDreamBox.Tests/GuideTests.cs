@@ -64,8 +64,9 @@ namespace ZapDreamBox.Tests
                     Ui.Get<Button>(question, "btnOK").PerformClick();
                 }
 
+                // Settled: after a download the Load goes on to load the guide a second time.
                 return Ui.Get<ListView>(guide, "listEPG").Items.Count > 0 && !Ui.Get<bool>(guide, "_isPopulating") &&
-                       !Ui.Get<ProgressBar>(guide, "progressBar1").Visible;
+                       !Ui.Get<ProgressBar>(guide, "progressBar1").Visible && Ui.Settled;
             }, "the guide's programmes " + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Visible)) + " " + Ui.Get<TextBox>(guide, "txtDescription").Text, 120);
         }
 

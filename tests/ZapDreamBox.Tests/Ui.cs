@@ -19,7 +19,7 @@ namespace ZapDreamBox.Tests
     {
         private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
 
-        private static readonly SynchronizationContext Context = StartUiThread();
+        private static readonly CountingContext Context = StartUiThread();
 
         public static readonly string RepositoryRoot =
             Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(Ui).Assembly.Location), "..", "..", "..", "..", ".."));
@@ -33,13 +33,38 @@ namespace ZapDreamBox.Tests
 
         public static string VlcLog => Environment.GetEnvironmentVariable("ZAPDREAMBOX_VLC_LOG");
 
-        private static SynchronizationContext StartUiThread()
+        /// <summary>
+        /// The Windows Forms context, counting the program's async void handlers (a form's Load, a
+        /// click) that have not finished: a window is ready once none is left.
+        /// </summary>
+        private sealed class CountingContext : SynchronizationContext
         {
-            SynchronizationContext context = null;
+            private readonly SynchronizationContext _forms = new WindowsFormsSynchronizationContext();
+
+            public int Pending;
+
+            public override void Post(SendOrPostCallback callback, object state) => _forms.Post(callback, state);
+
+            public override void Send(SendOrPostCallback callback, object state) => _forms.Send(callback, state);
+
+            public override void OperationStarted() => Interlocked.Increment(ref Pending);
+
+            public override void OperationCompleted() => Interlocked.Decrement(ref Pending);
+
+            public override SynchronizationContext CreateCopy() => this;
+        }
+
+        public static bool Settled => Context.Pending == 0;
+
+        private static CountingContext StartUiThread()
+        {
+            CountingContext context = null;
             var ready = new ManualResetEventSlim();
             var thread = new Thread(() =>
             {
-                context = new WindowsFormsSynchronizationContext();
+                // Each new control would otherwise put a plain Windows Forms context in its place.
+                WindowsFormsSynchronizationContext.AutoInstall = false;
+                context = new CountingContext();
                 SynchronizationContext.SetSynchronizationContext(context);
                 ready.Set();
                 Application.Run();
@@ -67,7 +92,8 @@ namespace ZapDreamBox.Tests
         public static void Run(Func<Task> test)
         {
             var done = new TaskCompletionSource<bool>();
-            Context.Post(async _ =>
+            // Not an async void callback, which would count as one of the program's handlers.
+            async Task Body()
             {
                 try
                 {
@@ -85,7 +111,9 @@ namespace ZapDreamBox.Tests
                         form.Dispose();
                     }
                 }
-            }, null);
+            }
+
+            Context.Post(_ => Body(), null);
             if (Task.WhenAny(done.Task, Task.Delay(TimeSpan.FromMinutes(3))).Result != done.Task)
             {
                 // Closing the windows ends any modal loop the test is stuck in.
