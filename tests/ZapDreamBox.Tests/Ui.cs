@@ -98,6 +98,9 @@ namespace ZapDreamBox.Tests
                 try
                 {
                     await test();
+                    // The handlers the test started end before its windows go, so that none of them
+                    // starts a timer of a disposed window again.
+                    await Until(() => Settled, "the program's handlers to finish");
                     done.SetResult(true);
                 }
                 catch (Exception ex)
