@@ -19,6 +19,7 @@ import re
 import struct
 import sys
 import threading
+import unicodedata
 import zlib
 import xml.etree.ElementTree as ET
 from datetime import date, datetime
@@ -53,7 +54,8 @@ def guide_channels():
     for c in receiver.channels():
         name = GUIDE_NAMES.get(c["name"], c["name"])
         if name is not None:
-            result.append(("T%d" % (len(result) + 1), name, c["ref"]))
+            cid = "".join(ch for ch in unicodedata.normalize("NFKD", name) if ch.isascii() and ch.isalnum())
+            result.append((cid, name, c["ref"]))
     return result
 
 

@@ -449,6 +449,7 @@ namespace ZapDreamBox
                 _currentSelectedChannel.BackColor = Color.White;
             }
 
+            picChannel.Image?.Dispose();
             picChannel.Image = null;
 
             if (channel != null)
@@ -546,9 +547,11 @@ namespace ZapDreamBox
                 // Recordings are fetched over plain http on the web port, while live streams use
                 // the configured scheme and the stream port.
                 string url = $"http://{login}:{password}@{_dreamboxSettings.IPAddress}:{_dreamboxSettings.Port}/file?file={HttpUtility.UrlEncode(channel.FileName)}";
-                System.Diagnostics.Process process = new System.Diagnostics.Process();
-                process.StartInfo = new System.Diagnostics.ProcessStartInfo(_vlcPath, url);
-                process.Start();
+                using (System.Diagnostics.Process process = new System.Diagnostics.Process())
+                {
+                    process.StartInfo = new System.Diagnostics.ProcessStartInfo(_vlcPath, url);
+                    process.Start();
+                }
                 // The logged URL shows *** in place of the escaped password, which is the form it
                 // takes inside url.
                 await Log("Zap: " + url.Replace(":" + password + "@", ":***@"));
@@ -1083,6 +1086,8 @@ namespace ZapDreamBox
             if (bouquets != null && bouquets.Any())
             {
                 listChannels.Items.Clear();
+                // The playing channel's row is gone, so the next check highlights it again.
+                _currentChannel = null;
 
                 foreach (Bouquet bouquet in bouquets)
                 {
@@ -1210,15 +1215,19 @@ namespace ZapDreamBox
             {
                 var l = new Enigma2BusinessLogic(_dreamboxSettings);
                 var epglist = await l.GetEventList(channel.Reference);
-                var epgWindow = new frmEPG(epglist, channel, _dreamboxSettings, _trans);
-                epgWindow.ShowDialog(this);
+                using (var epgWindow = new frmEPG(epglist, channel, _dreamboxSettings, _trans))
+                {
+                    epgWindow.ShowDialog(this);
+                }
             }, CancellationToken.None, TaskCreationOptions.None, uiScheduler);
         }
 
         private void showTimerToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var timerWindow = new frmTimer(_dreamboxSettings, _trans);
-            timerWindow.ShowDialog();
+            using (var timerWindow = new frmTimer(_dreamboxSettings, _trans))
+            {
+                timerWindow.ShowDialog();
+            }
         }
 
         private void listView1_MouseClick(object sender, MouseEventArgs e)
@@ -1246,18 +1255,19 @@ namespace ZapDreamBox
                 {
                     TaskScheduler uiScheduler = TaskScheduler.FromCurrentSynchronizationContext();
 
+                    // The row is taken before the delete call, so it is the one removed even if
+                    // another row is selected when the reply arrives.
+                    ListViewItem row = listChannels.SelectedItems[0];
                     await Task.Factory.StartNew(async () =>
                     {
-                        // The selection is read inside the task and again after the delete call,
-                        // so the row removed is whatever is selected when the reply arrives.
-                        Movie m = (Movie)listChannels.SelectedItems[0].Tag;
+                        Movie m = (Movie)row.Tag;
                         var bl = new Enigma2BusinessLogic(_dreamboxSettings);
 
                         SimpleXmlResult result = await bl.DeleteMovie(m.ServiceReference);
                         if (!result.IsError)
                         {
                             await Log(result.StateText);
-                            listChannels.Items.Remove(listChannels.SelectedItems[0]);
+                            listChannels.Items.Remove(row);
                         }
                         else
                         {

@@ -182,8 +182,8 @@ namespace ZapDreamBox
         }
 
         /// <summary>
-        /// The text is built off the UI thread, and the TextBox is written only in the continuation
-        /// on the UI scheduler.
+        /// The picture is started on the UI thread. The text is built off the UI thread, and the
+        /// TextBox is written only in the continuation on the UI scheduler.
         /// </summary>
         private async Task GetDetails(MyChannelMergeXmlTv p)
         {
@@ -191,12 +191,12 @@ namespace ZapDreamBox
             {
                 StartWatch();
                 var scheduler = TaskScheduler.FromCurrentSynchronizationContext();
+                LoadImage(p.XmlTvProgramme);
                 await Task.Run(async () =>
                 {
                     var category = GetCategory(p.XmlTvProgramme?.category);
                     var description = GetDescription(p.XmlTvProgramme?.desc);
                     var credits = GetCredits(p.XmlTvProgramme?.credits);
-                    LoadImage(p.XmlTvProgramme);
                     var s = new StringBuilder();
                     s.Append(p.XmlTvProgramme?.title);
                     s.Append(" (").Append(p.XmlTvProgramme?.date).Append(")");
@@ -222,7 +222,7 @@ namespace ZapDreamBox
                 {
                     txtDescription.ResetText();
                     var desc = Common.Clean(task.Result);
-                    txtDescription.Text = task.Result;
+                    txtDescription.Text = desc;
                 }, scheduler);
                 EndWatch(GetCurrentMethod());
             }
@@ -1191,8 +1191,8 @@ namespace ZapDreamBox
                         "It seems you have not the complete XmlTv file, do you want that I download it ?", " Guide TV",
                         MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    await DownloadXmltvFile();
                     _tryDownloadFileAgain = 1;
+                    await DownloadXmltvFile();
                 }
             }
             else if (IsTooOld() && MessageBox.Show(this,
@@ -1607,8 +1607,10 @@ namespace ZapDreamBox
 
         private void showTimersToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var frmtimer = new frmTimer(_dreamBox, _trans);
-            frmtimer.ShowDialog();
+            using (var frmtimer = new frmTimer(_dreamBox, _trans))
+            {
+                frmtimer.ShowDialog();
+            }
         }
 
         #endregion
@@ -1631,7 +1633,7 @@ namespace ZapDreamBox
                 }
                 else
                 {
-                    newList = _myOwnlistTvProgrammes.Where(x => x.channel.StartsWith("T")).ToList();
+                    newList = _myOwnlistTvProgrammes.ToList();
                 }
 
                 // Collapsing happens after the channel filter, so the one-per-day rule applies
@@ -1659,8 +1661,8 @@ namespace ZapDreamBox
                         progressBar1.Value = index1;
                         progressBar1.Update();
                     }, uiScheduler);
-                    CloseProgressBar();
                 }
+                CloseProgressBar();
 
                 EndWatch(GetCurrentMethod());
                 await FillListView(list);

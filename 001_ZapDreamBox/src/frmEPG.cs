@@ -433,8 +433,10 @@ namespace ZapDreamBox
 
         private void showTimersToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var frm = new frmTimer(_dreamBox, _trans);
-            frm.ShowDialog();
+            using (var frm = new frmTimer(_dreamBox, _trans))
+            {
+                frm.ShowDialog();
+            }
         }
         #endregion
 

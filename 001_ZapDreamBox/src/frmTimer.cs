@@ -23,11 +23,11 @@ namespace ZapDreamBox
             this.listTimers.Columns[2].Text = this._trans[52];
         }
 
-        private async Task DeleteTimer(Timer timer)
+        private async Task<SimpleXmlResult> DeleteTimer(Timer timer)
         {
             // The receiver's timer is addressed by the service reference and the begin and end
             // times of the Timer kept in the row's Tag.
-            await Task.Factory.StartNew(async () => await new Enigma2BusinessLogic(_dreamBox).DeleteTimer(timer.ServiceReference, timer.TimeBegin, timer.TimeEnd));
+            return await new Enigma2BusinessLogic(_dreamBox).DeleteTimer(timer.ServiceReference, timer.TimeBegin, timer.TimeEnd);
         }
 
         /// <summary>
@@ -83,7 +83,7 @@ namespace ZapDreamBox
             }
         }
 
-        private void btnDelete_Click(object sender, EventArgs e)
+        private async void btnDelete_Click(object sender, EventArgs e)
         {
             this.btnDelete.Enabled = false;
             this.Cursor = Cursors.WaitCursor;
@@ -93,11 +93,19 @@ namespace ZapDreamBox
                 // the row after each removed one.
                 for (int i = this.listTimers.CheckedItems.Count - 1; i > -1; i--)
                 {
-                    Timer tag = (Timer)this.listTimers.CheckedItems[i].Tag;
-                    // The task is not awaited, so the row is removed at once, before the receiver
-                    // answers.
-                    this.DeleteTimer(tag).GetAwaiter();
-                    this.listTimers.CheckedItems[i].Remove();
+                    ListViewItem row = this.listTimers.CheckedItems[i];
+                    Timer tag = (Timer)row.Tag;
+                    // The row is removed once the receiver has deleted its timer. A failure or a
+                    // refusal is shown, and the row stays.
+                    SimpleXmlResult result = await this.DeleteTimer(tag);
+                    if (result.IsError || result.State == "False")
+                    {
+                        MessageBox.Show(this, result.IsError ? result.Error : result.StateText);
+                    }
+                    else
+                    {
+                        row.Remove();
+                    }
                 }
             }
             // The button stays disabled once the list is empty.

@@ -110,11 +110,20 @@ namespace ZapDreamBox.Tests
                 var row = Rows(guide).First(r => Programme(r).credits != null && Programme(r).date != null);
                 var programme = Programme(row);
                 row.Selected = true;
+                // A control changed from another thread then fails, as under a debugger on Windows.
+                Control.CheckForIllegalCrossThreadCalls = true;
 
                 Ui.Call(guide, "listEPG_Click", guide, EventArgs.Empty);
 
                 var text = Ui.Get<TextBox>(guide, "txtDescription");
-                await Ui.Until(() => text.Text.Length > 0, "the details");
+                try
+                {
+                    await Ui.Until(() => text.Text.Length > 0, "the details");
+                }
+                finally
+                {
+                    Control.CheckForIllegalCrossThreadCalls = false;
+                }
                 Assert.StartsWith($"{programme.title} ({programme.date})", text.Text);
                 Assert.Contains(programme.desc.Value, text.Text);
                 Assert.Contains($"{programme.credits.ItemsElementName[0]}: {programme.credits.Items[0]}", text.Text);
@@ -198,7 +207,7 @@ namespace ZapDreamBox.Tests
             Ui.Run(async () =>
             {
                 var guide = await OpenGuide();
-                File.WriteAllText(Guide, File.ReadAllText(Guide).Replace("<channel id=\"T1\">", "<channel id=\"T1\"><!-- old -->"));
+                File.WriteAllText(Guide, File.ReadAllText(Guide).Replace("</tv>", "<!-- old --></tv>"));
 
                 await Ui.WhileModal(() => Ui.Call(guide, "btnUpdate_Click", guide, EventArgs.Empty), async () =>
                     Assert.Equal("Download", await Ui.MessageBoxAnswered("Yes")));

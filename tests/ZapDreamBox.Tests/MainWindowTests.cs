@@ -78,6 +78,13 @@ namespace ZapDreamBox.Tests
                 var recording = (await Receiver.GetTimerList()).Timers.First(t => t.State == "2");
                 Assert.True(Ui.Get<bool>(main, "_isRecording"));
                 Assert.Equal(Color.FromArgb(194, 0, 0), rows.First(r => r.Tag is Service s && s.Reference == recording.ServiceReference).BackColor);
+
+                // Connecting again rebuilds the rows, and the playing channel's new row is marked.
+                Ui.Call(main, "LoadData");
+                await Ui.Until(() => Ui.Get<Button>(main, "btnGo").Enabled, "the second connection", 60);
+                playing = Ui.Get<ListViewItem>(main, "_currentSelectedChannel");
+                Assert.Contains(playing, Rows(main));
+                Assert.Equal(Color.FromArgb(255, 230, 255), playing.BackColor);
             });
         }
 
@@ -268,7 +275,16 @@ namespace ZapDreamBox.Tests
                     Assert.Equal(rows.Where(r => ((Timer)r.Tag).State != "3"), rows.Where(r => !r.Checked));
 
                     Ui.Get<Button>(window, "btnDelete").PerformClick();
-                    await Ui.Until(() => !Receiver.GetTimerList().Result.Timers.Any(t => t.State == "3"), "the ended timers to be deleted");
+                    await Ui.Until(() => list.Items.Count == timers.Count(t => t.State != "3"), "the ended timers' rows to go");
+                    Assert.DoesNotContain((await Receiver.GetTimerList()).Timers, t => t.State == "3");
+
+                    // A delete the receiver refuses is shown, and its row stays.
+                    var refused = Ui.Receiver;
+                    refused.Password = "wrongpw";
+                    typeof(frmTimer).GetField("_dreamBox", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(window, refused);
+                    list.Items[0].Checked = true;
+                    Ui.Get<Button>(window, "btnDelete").PerformClick();
+                    await Ui.MessageBoxAnswered();
                     Assert.Equal(timers.Count(t => t.State != "3"), list.Items.Count);
                     window.Close();
                 });
