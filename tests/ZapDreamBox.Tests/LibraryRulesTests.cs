@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading.Tasks;
 using System.Xml.Serialization;
 using Xunit;
 using ZapDreamBox;
@@ -12,6 +15,28 @@ namespace ZapDreamBox.Tests
 {
     public class LibraryRulesTests
     {
+        /// <summary>
+        /// Answers the next requests on 127.0.0.1:18092 in turn, each with its status and body.
+        /// </summary>
+        private static HttpListener Serve(params (int Status, string Body)[] answers)
+        {
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:18092/");
+            listener.Start();
+            Task.Run(() =>
+            {
+                foreach (var (status, body) in answers)
+                {
+                    var context = listener.GetContext();
+                    var bytes = Encoding.UTF8.GetBytes(body);
+                    context.Response.StatusCode = status;
+                    context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    context.Response.Close();
+                }
+            });
+            return listener;
+        }
+
         [Theory]
         [InlineData(1000, 600, 0)]     // inside the timer
         [InlineData(700, 600, -1)]     // starts before the timer and ends inside it
@@ -57,6 +82,32 @@ namespace ZapDreamBox.Tests
             Assert.Equal("7.4/10", p.starRating[0].value);
             Assert.Equal("1234", p.starRating[0].votes);
             Assert.Equal("Press", p.starRating[1].system);
+            Assert.Equal("01:45", Common.ConvertDataRowToEpg(p).Duration);
+        }
+
+        [Theory]
+        [InlineData("America/St_Johns")]  // west of UTC, with half an hour
+        [InlineData("Asia/Kolkata")]      // east of UTC, with half an hour
+        public void ReceiverTimes_AreTheLocalTimeOfTheirUnixSecondsAndBack(string zone)
+        {
+            var previous = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", zone);
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                var start = new DateTime(2026, 12, 14, 20, 30, 0, DateTimeKind.Local);
+                var unix = new DateTimeOffset(start).ToUnixTimeSeconds().ToString();
+
+                Assert.Equal(start, new Event { Start = unix }.DateStart);
+                Assert.Equal(start, new Timer { TimeBegin = unix }.DateStart);
+                Assert.Equal(start, new Movie { Time = unix }.DateStart);
+                Assert.Equal(unix, Common.GetDreamBoxEpgStartEvent(start));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", previous);
+                TimeZoneInfo.ClearCachedData();
+            }
         }
 
         [Theory]
@@ -94,6 +145,23 @@ namespace ZapDreamBox.Tests
             Assert.Empty(silent.Events);
 
             Assert.True(new Enigma2BusinessLogic(null).About().Result.IsError);
+        }
+
+        [Fact]
+        public void GetXml_RetriesAFailureAfterEarlierOnesAndReportsAParseErrorAsErrorXml()
+        {
+            const string url = "http://127.0.0.1:18092/web/timerlist";
+            Assert.Null(Common.GetXml("http://127.0.0.1:1/web/timerlist", "root", "dreambox"));
+
+            using (Serve((503, "busy"), (200, "<e2timerlist />")))
+            {
+                Assert.Equal("<e2timerlist />", Common.GetXml(url, "root", "dreambox"));
+            }
+
+            using (Serve((200, "<e2timerlist><e2name>a <<b>></e2name></e2timerlist>")))
+            {
+                Assert.StartsWith("<error>Name cannot begin with the '&lt;' character", Common.GetXml(url, "root", "dreambox"));
+            }
         }
 
         [Fact]

@@ -25,10 +25,10 @@ namespace ZapDreamBox
         /// </summary>
         private static readonly Logger _log = LogManager.GetCurrentClassLogger();
         /// <summary>
-        /// Retry counter shared by every GetPage call on every thread, and never reset here, so
-        /// once it passes 5 later failures stop retrying.
+        /// Retry counter of the GetPage calls on this thread, reset by GetXml for each page.
         /// </summary>
-        private static int _countRetry = 0;
+        [ThreadStatic]
+        private static int _countRetry;
 
         #endregion
 
@@ -113,7 +113,7 @@ namespace ZapDreamBox
                 finally
                 {
                     // A reply saying something "could not be initialized" is fetched again until
-                    // the shared counter passes 5.
+                    // the retry counter passes 5.
                     if (!isErrorString)
                     {
                         while (result.IndexOf("could not be initialized") != -1)
@@ -167,6 +167,11 @@ namespace ZapDreamBox
                     {
                         result.Append(c);
                     }
+                    // A char is 16 bits, so [#x10000-#x10FFFF] comes as a surrogate pair.
+                    else if (char.IsSurrogatePair(s, i))
+                    {
+                        result.Append(c).Append(chArray[++i]);
+                    }
                 }
             }
 
@@ -181,8 +186,8 @@ namespace ZapDreamBox
             var r = new DateTime(1970, 1, 1);
 
             var offset = new DateTimeOffset(startDate);
-            // Offset.Hours drops any minutes, so a +05:30 zone shifts the epoch by 5 hours only.
-            r = r.AddHours(offset.Offset.Hours);
+            // The whole offset, so a +05:30 zone shifts the epoch by 5 hours and 30 minutes.
+            r = r.Add(offset.Offset);
             return ((startDate - r).TotalSeconds - minutesBefore).ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
 
@@ -203,9 +208,7 @@ namespace ZapDreamBox
         {
             var timeBegin = TimeSpan.FromTicks(p.StartDate.Ticks).TotalSeconds;
             var timeEnd = TimeSpan.FromTicks(p.StopDate.Ticks).TotalSeconds;
-            // The double is formatted with a TimeSpan pattern; a number has no such custom format,
-            // so this does not produce hours and minutes.
-            var duration = (timeEnd - timeBegin).ToString(@"hh\:mm");
+            var duration = TimeSpan.FromSeconds(timeEnd - timeBegin).ToString(@"hh\:mm");
             var epg = new Event
             {
                 Duration = duration,
@@ -319,6 +322,7 @@ namespace ZapDreamBox
 
             try
             {
+                _countRetry = 0;
                 var dump = GetPage(url, userName, password);
 
                 // Character 0x19 is turned into an apostrophe before the invalid-character filter
@@ -338,9 +342,8 @@ namespace ZapDreamBox
             catch (Exception ex)
             {
                 doc = new XmlDocument();
-                // The exception message is inserted without escaping, so a message containing "<"
-                // or "&" throws again here.
-                doc.InnerXml = "<error>" + ex.Message + "</error>";
+                // The message is the element's text, so "<" or "&" in it is escaped.
+                doc.AppendChild(doc.CreateElement("error")).InnerText = ex.Message;
                 _log.Debug("ERROR, don't get xml: " + url + " - " + ex.Message);
             }
 

@@ -52,13 +52,9 @@ namespace ZapDreamBoxLibrary
 		{
 			get
 			{
-				// Today's local midnight is built with Kind Unspecified, so ToLocalTime treats it
-				// as UTC and the hour of the result is the local UTC offset for today, e.g. 2 in
-				// UTC+2.
-				DateTime result = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0);
-				result = result.ToLocalTime();
-				result = new DateTime(1970, 1, 1, result.Hour, 0, 0);
-				return result.AddSeconds(Convert.ToDouble(Start));
+				// Start is in Unix seconds; the result is that moment in local time.
+				DateTime result = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+				return result.AddSeconds(Convert.ToDouble(Start)).ToLocalTime();
 			}
 		}
 
@@ -67,8 +63,7 @@ namespace ZapDreamBoxLibrary
 			get
 			{
 				DateTime dateStart = DateStart;
-				// Stop is start plus Duration seconds, so it carries the same hour offset as
-				// DateStart.
+				// Stop is start plus Duration seconds, in the same local time as DateStart.
 				return dateStart.AddSeconds(Convert.ToDouble(Duration));
 			}
 		}
@@ -179,11 +174,9 @@ namespace ZapDreamBoxLibrary
 		{
 			get
 			{
-				// Same hour-offset conversion as Event.DateStart, applied to the recording's Time.
-				DateTime result = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0);
-				result = result.ToLocalTime();
-				result = new DateTime(1970, 1, 1, result.Hour, 0, 0);
-				return result.AddSeconds(Convert.ToDouble(Time));
+				// Same conversion as Event.DateStart, applied to the recording's Time.
+				DateTime result = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+				return result.AddSeconds(Convert.ToDouble(Time)).ToLocalTime();
 			}
 		}
 	}
@@ -634,10 +627,8 @@ namespace ZapDreamBoxLibrary
 		{
 			get
 			{
-				DateTime result = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0);
-				result = result.ToLocalTime();
-				result = new DateTime(1970, 1, 1, result.Hour, 0, 0);
-				return result.AddSeconds(Convert.ToDouble(TimeBegin));
+				DateTime result = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+				return result.AddSeconds(Convert.ToDouble(TimeBegin)).ToLocalTime();
 			}
 		}
 
