@@ -30,7 +30,7 @@ sys.path.insert(0, os.path.dirname(os.path.abspath(__file__)))
 import receiver  # noqa: E402
 
 CLIENT_SOURCE = os.path.join(os.path.dirname(os.path.abspath(__file__)),
-                             "..", "001_ZapDreamBox", "src", "frmAllEPG.cs")
+                             "..", "ZapDreamBox", "src", "frmAllEPG.cs")
 
 # Guide display name of a receiver channel when it differs from the receiver's name; None: the
 # channel is not in the guide. The first five still match exactly after the client's
