@@ -66,7 +66,7 @@ namespace ZapDreamBox
             this.timer2 = new System.Windows.Forms.Timer(this.components);
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
             this.stripSnrDb = new System.Windows.Forms.ToolStripStatusLabel();
-            this.stringSnr = new System.Windows.Forms.ToolStripStatusLabel();
+            this.stripSnr = new System.Windows.Forms.ToolStripStatusLabel();
             this.stripBer = new System.Windows.Forms.ToolStripStatusLabel();
             this.stripAcg = new System.Windows.Forms.ToolStripStatusLabel();
             this.btnGuideTv = new System.Windows.Forms.Button();
@@ -126,8 +126,8 @@ namespace ZapDreamBox
             this.listChannels.TabIndex = 11;
             this.listChannels.UseCompatibleStateImageBehavior = false;
             this.listChannels.View = System.Windows.Forms.View.Details;
-            this.listChannels.DoubleClick += new System.EventHandler(this.listView1_DoubleClick);
-            this.listChannels.MouseClick += new System.Windows.Forms.MouseEventHandler(this.listView1_MouseClick);
+            this.listChannels.DoubleClick += new System.EventHandler(this.listChannels_DoubleClick);
+            this.listChannels.MouseClick += new System.Windows.Forms.MouseEventHandler(this.listChannels_MouseClick);
             // 
             // columnHeader2
             // 
@@ -469,7 +469,7 @@ namespace ZapDreamBox
             this.statusStrip1.ImageScalingSize = new System.Drawing.Size(20, 20);
             this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.stripSnrDb,
-            this.stringSnr,
+            this.stripSnr,
             this.stripBer,
             this.stripAcg});
             this.statusStrip1.Location = new System.Drawing.Point(0, 532);
@@ -486,12 +486,12 @@ namespace ZapDreamBox
             this.stripSnrDb.Size = new System.Drawing.Size(125, 29);
             this.stripSnrDb.Text = "SNR DB: 0 DB";
             // 
-            // stringSnr
+            // stripSnr
             // 
-            this.stringSnr.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.Right;
-            this.stringSnr.Name = "stringSnr";
-            this.stringSnr.Size = new System.Drawing.Size(89, 29);
-            this.stringSnr.Text = "SNR: 0 %";
+            this.stripSnr.BorderSides = System.Windows.Forms.ToolStripStatusLabelBorderSides.Right;
+            this.stripSnr.Name = "stripSnr";
+            this.stripSnr.Size = new System.Drawing.Size(89, 29);
+            this.stripSnr.Text = "SNR: 0 %";
             // 
             // stripBer
             // 
@@ -630,7 +630,7 @@ namespace ZapDreamBox
         private System.Windows.Forms.ToolStripMenuItem mnuAddForRecord;
         private System.Windows.Forms.StatusStrip statusStrip1;
         private System.Windows.Forms.ToolStripStatusLabel stripSnrDb;
-        private System.Windows.Forms.ToolStripStatusLabel stringSnr;
+        private System.Windows.Forms.ToolStripStatusLabel stripSnr;
         private System.Windows.Forms.ToolStripStatusLabel stripBer;
         private System.Windows.Forms.ToolStripStatusLabel stripAcg;
         private System.Windows.Forms.ToolStripMenuItem mnuGuideTv;

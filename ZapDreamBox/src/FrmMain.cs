@@ -639,7 +639,7 @@ namespace ZapDreamBox
         /// Every row's Tag is either a Service (channel rows) or a Movie (recording rows). Anything
         /// that is not a Service is treated as a Movie.
         /// </summary>
-        private void listView1_DoubleClick(object sender, EventArgs e)
+        private void listChannels_DoubleClick(object sender, EventArgs e)
         {
             if (listChannels.SelectedItems.Count > 0)
             {
@@ -839,7 +839,7 @@ namespace ZapDreamBox
                                 stripAcg.Text = "ACG: " + Regex.Replace(signal.Acg ?? "", "[\r\n]*", "");
                                 stripBer.Text = "BER: " + Regex.Replace(signal.Ber ?? "", "[\r\n]*", "");
                                 stripSnrDb.Text = "SNR DB: " + Regex.Replace(signal.SnrDb ?? "", "[\r\n]*", "");
-                                stringSnr.Text = "SNR: " + Regex.Replace(signal.Snr ?? "", "[\r\n]*", "");
+                                stripSnr.Text = "SNR: " + Regex.Replace(signal.Snr ?? "", "[\r\n]*", "");
                                 stripSnrDb.Tag = task.Result;
                             }
                         }
@@ -1230,7 +1230,7 @@ namespace ZapDreamBox
             }
         }
 
-        private void listView1_MouseClick(object sender, MouseEventArgs e)
+        private void listChannels_MouseClick(object sender, MouseEventArgs e)
         {
             if (listChannels.SelectedItems.Count > 0)
             {
@@ -1292,13 +1292,13 @@ namespace ZapDreamBox
 
                     if (saveFileDialog1.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
                     {
-                        var downloadWondow = new frmDownload(entity, saveFileDialog1.FileName, _dreamboxSettings, _trans);
-                        downloadWondow.ShowDialog();
+                        var downloadWindow = new frmDownload(entity, saveFileDialog1.FileName, _dreamboxSettings, _trans);
+                        downloadWindow.ShowDialog();
                         // The download window reports failure through Error, which is checked
                         // after the modal dialog closes.
-                        if (!string.IsNullOrEmpty(downloadWondow.Error))
+                        if (!string.IsNullOrEmpty(downloadWindow.Error))
                         {
-                            await Log(downloadWondow.Error);
+                            await Log(downloadWindow.Error);
                         }
                     }
                 }
@@ -1339,7 +1339,7 @@ namespace ZapDreamBox
                 // rather than just zapping.
                 _currentSelectedChannel.Selected = true;
                 _currentSelectedChannel.EnsureVisible();
-                listView1_DoubleClick(sender, e);
+                listChannels_DoubleClick(sender, e);
             }
         }
 

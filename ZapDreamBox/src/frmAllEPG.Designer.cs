@@ -39,7 +39,7 @@ namespace ZapDreamBox
             this.imageList1 = new System.Windows.Forms.ImageList(this.components);
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuOpenXmlTvFile = new System.Windows.Forms.ToolStripMenuItem();
             this.MnuListXmlTvDownloadFiles = new System.Windows.Forms.ToolStripMenuItem();
             this.quitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.timerToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -160,19 +160,19 @@ namespace ZapDreamBox
             // fileToolStripMenuItem
             // 
             this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem1,
+            this.mnuOpenXmlTvFile,
             this.MnuListXmlTvDownloadFiles,
             this.quitToolStripMenuItem});
             this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
             this.fileToolStripMenuItem.Size = new System.Drawing.Size(54, 29);
             this.fileToolStripMenuItem.Text = "File";
             // 
-            // toolStripMenuItem1
+            // mnuOpenXmlTvFile
             // 
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(260, 34);
-            this.toolStripMenuItem1.Text = "Open XMLTV File...";
-            this.toolStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+            this.mnuOpenXmlTvFile.Name = "mnuOpenXmlTvFile";
+            this.mnuOpenXmlTvFile.Size = new System.Drawing.Size(260, 34);
+            this.mnuOpenXmlTvFile.Text = "Open XMLTV File...";
+            this.mnuOpenXmlTvFile.Click += new System.EventHandler(this.mnuOpenXmlTvFile_Click);
             // 
             // MnuListXmlTvDownloadFiles
             // 
@@ -604,8 +604,8 @@ namespace ZapDreamBox
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "Guide TV";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmEPG_FormClosing);
-            this.Load += new System.EventHandler(this.frmEPG_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmAllEPG_FormClosing);
+            this.Load += new System.EventHandler(this.frmAllEPG_Load);
             this.contextMenuStrip1.ResumeLayout(false);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
@@ -664,7 +664,7 @@ namespace ZapDreamBox
         private System.Windows.Forms.ToolStripMenuItem searchOnAllocinéToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem searchOnIMDBToolStripMenuItem;
         private System.Windows.Forms.Label lblPleaseWait;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem mnuOpenXmlTvFile;
         private System.Windows.Forms.OpenFileDialog openFileDialog1;
         private System.Windows.Forms.ToolStripMenuItem MnuListXmlTvDownloadFiles;
         private System.Windows.Forms.ToolStripMenuItem optionsToolStripMenuItem;

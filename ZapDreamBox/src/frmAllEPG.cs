@@ -260,7 +260,7 @@ namespace ZapDreamBox
             });
         }
 
-        private async void frmEPG_Load(object sender, EventArgs e)
+        private async void frmAllEPG_Load(object sender, EventArgs e)
         {
             Cursor.Current = Cursors.WaitCursor;
              await Initialize(true);
@@ -1543,7 +1543,7 @@ namespace ZapDreamBox
 
         #region Form events
 
-        private void frmEPG_FormClosing(object sender, FormClosingEventArgs e)
+        private void frmAllEPG_FormClosing(object sender, FormClosingEventArgs e)
         {
             // These values persist as the default margins for the next session.
             ZapEnigma2.Properties.Settings.Default.AddBeforeRecord = Convert.ToInt32(combBefore.Text);
@@ -2068,7 +2068,7 @@ namespace ZapDreamBox
             txtSearch.SelectAll();
         }
 
-        private async void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private async void mnuOpenXmlTvFile_Click(object sender, EventArgs e)
         {
             openFileDialog1.CheckFileExists = true;
             openFileDialog1.Multiselect = false;

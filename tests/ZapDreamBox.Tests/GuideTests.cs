@@ -259,7 +259,7 @@ namespace ZapDreamBox.Tests
                 var last = xml.LastIndexOf("<programme ", StringComparison.Ordinal);
                 File.WriteAllText(chosen, xml.Remove(last, xml.IndexOf("</programme>", last, StringComparison.Ordinal) + "</programme>".Length - last));
 
-                await Ui.WhileModal(() => Ui.Call(guide, "toolStripMenuItem1_Click", guide, EventArgs.Empty),
+                await Ui.WhileModal(() => Ui.Call(guide, "mnuOpenXmlTvFile_Click", guide, EventArgs.Empty),
                     () => Ui.FileChosen(Ui.Get<OpenFileDialog>(guide, "openFileDialog1"), chosen));
 
                 await Ui.Until(() => Ui.Get<tv>(guide, "_xmlTv")?.programme.Length == programmes - 1, "the chosen guide");

@@ -117,7 +117,7 @@ namespace ZapDreamBox.Tests
                 row.Selected = true;
                 var started = Ui.VlcStarts().Count;
 
-                Ui.Call(main, "listView1_DoubleClick", main, EventArgs.Empty);
+                Ui.Call(main, "listChannels_DoubleClick", main, EventArgs.Empty);
 
                 await Ui.Until(() => Ui.VlcStarts().Count > started, "VLC to start");
                 Assert.EndsWith("\thttp://root:dreambox@127.0.0.1:8001/" + service.Reference, Ui.VlcStarts().Last());
@@ -154,7 +154,7 @@ namespace ZapDreamBox.Tests
                 row.Selected = true;
                 var started = Ui.VlcStarts().Count;
 
-                Ui.Call(main, "listView1_DoubleClick", main, EventArgs.Empty);
+                Ui.Call(main, "listChannels_DoubleClick", main, EventArgs.Empty);
 
                 await Ui.Until(() => Ui.VlcStarts().Count > started, "VLC to start");
                 Assert.EndsWith($"\thttp://root:dreambox@127.0.0.1:{Ui.ReceiverPort}/file?file={HttpUtility.UrlEncode(((Movie)row.Tag).FileName)}",
