@@ -354,7 +354,7 @@ namespace ZapDreamBox
 
             // Channels are filled before movies because FillListViewWithChannels clears the whole
             // list. Movie rows are appended after it.
-            _bouquets = await new DataLayerBusinessLogic().GetEnigma2BouqueAndChannels(_dreamboxSettings, false);
+            _bouquets = await new DataLayerBusinessLogic().GetEnigma2BouquetsAndChannels(_dreamboxSettings, false);
             await FillListViewWithChannels(_bouquets);
             mnuGuideTv.Enabled = true;
             btnGuideTv.Enabled = true;
@@ -377,7 +377,7 @@ namespace ZapDreamBox
             await GetEpgForAll();
             timer2.Enabled = true;
 
-            await LigthCurrentChannel();
+            await LightCurrentChannel();
             await GetSignal();
             var isRecording = await IsRecording();
             _isRecording = isRecording;
@@ -711,14 +711,14 @@ namespace ZapDreamBox
 
         private async void timer2_Tick(object sender, EventArgs e)
         {
-            await LigthCurrentChannel();
+            await LightCurrentChannel();
             await GetSignal();
         }
 
         /// <summary>
         /// The first entry of the receiver's current service list is taken as the playing channel.
         /// </summary>
-        private async Task LigthCurrentChannel()
+        private async Task LightCurrentChannel()
         {
             timer2.Stop();
             var serviceList = await GetCurrentChannel();

@@ -497,10 +497,10 @@ namespace ZapDreamBox
 
                             if (tvChannel == null)
                             {
-                                foreach (var unknowChannel in matchingChannels.Where(x =>
+                                foreach (var unknownChannel in matchingChannels.Where(x =>
                                              x.DreamBoxChannel.Equals(service.Name)).ToList())
                                 {
-                                    tvChannel = GetTvChannel(unknowChannel.XmlTvChannel);
+                                    tvChannel = GetTvChannel(unknownChannel.XmlTvChannel);
                                     if (tvChannel != null)
                                     {
                                         report.MatchedViaTable++;
@@ -516,7 +516,7 @@ namespace ZapDreamBox
                                     {
                                         if (frm.ShowDialog(this) == DialogResult.OK)
                                         {
-                                            tvChannel = frm.SelecteTvChannel;
+                                            tvChannel = frm.SelectedTvChannel;
                                             // The user can mark a channel as not in the guide. It
                                             // is then remembered in the don't-care list and
                                             // skipped on later runs.
@@ -1993,9 +1993,9 @@ namespace ZapDreamBox
 
                 try
                 {
-                    var psi = "http://www.allocine.fr/rechercher/?q=" +
+                    var url = "http://www.allocine.fr/rechercher/?q=" +
                               System.Web.HttpUtility.UrlEncode(Common.Clean(epg.XmlTvProgramme.title?.ToLower()));
-                    new Process {StartInfo = new ProcessStartInfo(psi)}.Start();
+                    new Process {StartInfo = new ProcessStartInfo(url)}.Start();
                 }
                 catch (Exception ex)
                 {
@@ -2012,9 +2012,9 @@ namespace ZapDreamBox
 
                 try
                 {
-                    var psi = "http://www.imdb.com/find?s=all&q=" +
+                    var url = "http://www.imdb.com/find?s=all&q=" +
                               System.Web.HttpUtility.UrlEncode(Common.Clean(epg.XmlTvProgramme.title));
-                    new Process {StartInfo = new ProcessStartInfo(psi)}.Start();
+                    new Process {StartInfo = new ProcessStartInfo(url)}.Start();
                 }
                 catch (Exception ex)
                 {
@@ -2028,9 +2028,9 @@ namespace ZapDreamBox
         /// counting, so "a;;b" still yields two parts, while lines with any other count are
         /// ignored.
         /// </summary>
-        private List<UnknowChannel> GetMatchingChannels()
+        private List<UnknownChannel> GetMatchingChannels()
         {
-            var matchingChannels = new List<UnknowChannel>();
+            var matchingChannels = new List<UnknownChannel>();
             var file = Path.Combine(Application.StartupPath, "MatchChannels.txt");
             if (File.Exists(file))
             {
@@ -2044,7 +2044,7 @@ namespace ZapDreamBox
                             var items = line.Split(new[] {";"}, StringSplitOptions.RemoveEmptyEntries);
                             if (items.Length == 2)
                             {
-                                var unknownChannel = new UnknowChannel();
+                                var unknownChannel = new UnknownChannel();
                                 unknownChannel.DreamBoxChannel = items[0];
                                 unknownChannel.XmlTvChannel = items[1];
                                 matchingChannels.Add(unknownChannel);

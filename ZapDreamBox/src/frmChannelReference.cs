@@ -18,7 +18,7 @@ namespace ZapDreamBox
         /// The chosen guide channel, set when OK is pressed. The "Not in the guide" choice gives a
         /// new channel with DontCare set and the receiver channel's name as display name.
         /// </summary>
-        public tvChannel SelecteTvChannel { get; private set; }
+        public tvChannel SelectedTvChannel { get; private set; }
 
         public frmChannelReference(tvChannel[] channels, string serviceName, List<tvChannel> suggestions)
         {
@@ -62,7 +62,7 @@ namespace ZapDreamBox
                 return;
             }
 
-            this.SelecteTvChannel = item.Channel ?? new tvChannel
+            this.SelectedTvChannel = item.Channel ?? new tvChannel
             {
                 displayname = _serviceName,
                 DontCare = true

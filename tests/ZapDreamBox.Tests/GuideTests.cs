@@ -38,7 +38,7 @@ namespace ZapDreamBox.Tests
             // The main window creates the data folder at its start.
             Directory.CreateDirectory(Data);
             ApiKeyStore.Save(Key);
-            var bouquets = await new DataLayerBusinessLogic().GetEnigma2BouqueAndChannels(Ui.Receiver, false);
+            var bouquets = await new DataLayerBusinessLogic().GetEnigma2BouquetsAndChannels(Ui.Receiver, false);
             var guide = new frmAllEPG(bouquets, Ui.Receiver, TranslateTool.GetTranslations("English"), new Logos());
             // The answers start first: Show runs the guide's Load, which may ask before it returns.
             var listed = Listed(guide);

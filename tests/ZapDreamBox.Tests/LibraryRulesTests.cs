@@ -169,10 +169,10 @@ namespace ZapDreamBox.Tests
         {
             var data = new ZapDreamBoxLibrary.BusinessLogic.DataLayerBusinessLogic();
 
-            var cached = data.GetEnigma2BouqueAndChannels(Ui.Receiver, true).Result;
+            var cached = data.GetEnigma2BouquetsAndChannels(Ui.Receiver, true).Result;
 
-            Assert.Same(cached, data.GetEnigma2BouqueAndChannels(Ui.Receiver, true).Result);
-            Assert.NotSame(cached, data.GetEnigma2BouqueAndChannels(Ui.Receiver, false).Result);
+            Assert.Same(cached, data.GetEnigma2BouquetsAndChannels(Ui.Receiver, true).Result);
+            Assert.NotSame(cached, data.GetEnigma2BouquetsAndChannels(Ui.Receiver, false).Result);
             Assert.Contains(cached, b => b.Channels.Services.Any(s => s.IsSeparator));
         }
     }

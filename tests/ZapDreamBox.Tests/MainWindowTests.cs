@@ -59,7 +59,7 @@ namespace ZapDreamBox.Tests
 
                 var model = (await Receiver.About()).About.Model;
                 Assert.Contains(model, Ui.Get<TextBox>(main, "txtMsg").Text);
-                var bouquets = await new DataLayerBusinessLogic().GetEnigma2BouqueAndChannels(Ui.Receiver, false);
+                var bouquets = await new DataLayerBusinessLogic().GetEnigma2BouquetsAndChannels(Ui.Receiver, false);
                 var rows = Rows(main);
                 Assert.Equal(bouquets.SelectMany(b => b.Channels.Services.Select(s => b.Name + "/" + s.Name)),
                     rows.Where(r => r.Tag is Service).Select(r => r.Text + "/" + r.SubItems[1].Text));

@@ -11,7 +11,7 @@ namespace ZapDreamBoxLibrary.BusinessLogic
         /// 20 minutes from the same receiver is reused. On failure the list is empty, IsError is set
         /// and Message tells why.
         /// </summary>
-        public async Task<BouquetList> GetEnigma2BouqueAndChannels(DreamBoxSettings settings, bool useCache)
+        public async Task<BouquetList> GetEnigma2BouquetsAndChannels(DreamBoxSettings settings, bool useCache)
         {
             if (!useCache)
             {

@@ -181,23 +181,23 @@ namespace ZapDreamBox
         #region Method for EPG
 
         //My time in Seconds
-        public static string GetDreamBoxEpgStartEvent(DateTime startDate, int minutesBefore = 0)
+        public static string GetDreamBoxEpgStartEvent(DateTime startDate, int secondsBefore = 0)
         {
             var r = new DateTime(1970, 1, 1);
 
             var offset = new DateTimeOffset(startDate);
             // The whole offset, so a +05:30 zone shifts the epoch by 5 hours and 30 minutes.
             r = r.Add(offset.Offset);
-            return ((startDate - r).TotalSeconds - minutesBefore).ToString(System.Globalization.CultureInfo.InvariantCulture);
+            return ((startDate - r).TotalSeconds - secondsBefore).ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
 
         /// <summary>
         /// Duration in seconds plus both margins added as raw seconds; for example, a one-hour span
         /// with 5 and 10 gives 3615.
         /// </summary>
-        public static string GetDreamBoxEpgDuration(DateTime endDate, DateTime startDate, int minuteBefore = 0, int minutesAfter = 0)
+        public static string GetDreamBoxEpgDuration(DateTime endDate, DateTime startDate, int secondsBefore = 0, int secondsAfter = 0)
         {
-            return ((endDate - startDate).TotalSeconds + (minuteBefore + minutesAfter)).ToString(System.Globalization.CultureInfo.InvariantCulture);
+            return ((endDate - startDate).TotalSeconds + (secondsBefore + secondsAfter)).ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
 
         /// <summary>

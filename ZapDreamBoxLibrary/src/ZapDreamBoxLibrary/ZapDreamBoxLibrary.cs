@@ -1131,7 +1131,7 @@ namespace ZapDreamBoxLibrary.DataObject
 	/// <summary>
 	/// Unknown channel reference.
 	/// </summary>
-	public class UnknowChannel
+	public class UnknownChannel
 	{
 		/// <summary>
 		/// DreamBox channel name.
