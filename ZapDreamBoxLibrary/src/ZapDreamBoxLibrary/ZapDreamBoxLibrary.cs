@@ -922,7 +922,7 @@ namespace ZapDreamBoxLibrary.Helper
 				if (item != null)
 				{
 					// Entries expire absolutely after 20 minutes, however often they are read.
-					MemoryCache.Default.Add(cacheKey, item, DateTime.Now.AddMinutes(20),null);
+					MemoryCache.Default.Add(cacheKey, item, DateTime.Now.AddMinutes(Minutes),null);
 				}
 			}
 
@@ -934,7 +934,7 @@ namespace ZapDreamBoxLibrary.Helper
 			return MemoryCache.Default.Get(cacheKey) as T;
 		}
 
-		public static void Set<T>(string cacheKey, T obj, int minutes = 20) where T : class
+		public static void Set<T>(string cacheKey, T obj, int minutes = Minutes) where T : class
 		{
 			// MemoryCache.Add does not replace an existing key, so call Remove first to refresh an
 			// entry. A null obj is rejected by MemoryCache.
