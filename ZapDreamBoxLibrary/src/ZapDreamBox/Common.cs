@@ -77,15 +77,15 @@ namespace ZapDreamBox
 
                     using (var response = (HttpWebResponse)request.GetResponse())
                     using (var responseStream = response.GetResponseStream())
+                    using (var sr = new StreamReader(responseStream, Encoding.UTF8))
                     {
-                        var encode = Encoding.UTF8;
-                        using (var sr = new StreamReader(responseStream, encode)) { result = sr.ReadToEnd(); }
+                        result = sr.ReadToEnd();
                     }
                 }
                 catch (WebException ex)
                 {
                     // Only errors that are neither a timeout nor a 401 count toward a retry.
-                    if (ex.Status.ToString() != "Timeout" && ex.Message.IndexOf("401") == -1)
+                    if (ex.Status != WebExceptionStatus.Timeout && ex.Message.IndexOf("401") == -1)
                     {
                         _countRetry++;
                         if (_countRetry < 5) { isRetry = true; }
@@ -95,7 +95,7 @@ namespace ZapDreamBox
                     {
                         // Timeouts and authentication failures are rethrown as a plain Exception,
                         // so the caller sees only the message.
-                        if (ex.Status.ToString() == "Timeout")
+                        if (ex.Status == WebExceptionStatus.Timeout)
                             throw new Exception("Can't receive a response from dreambox (Timeout)");
                         else if (ex.Message.IndexOf("401") != -1)
                             throw new Exception(ex.Message);
@@ -149,10 +149,6 @@ namespace ZapDreamBox
                 result = new StringBuilder(s.Length, s.Length); // Buffer to avoid reallocation
                 char c;
                 char[] chArray = s.ToCharArray();
-                if (string.IsNullOrEmpty(s))
-                {
-                    return string.Empty;
-                }
 
                 for (int i = 0; i < chArray.Length; i++)
                 {

@@ -62,9 +62,8 @@ namespace ZapDreamBoxLibrary
 		{
 			get
 			{
-				DateTime dateStart = DateStart;
 				// Stop is start plus Duration seconds, in the same local time as DateStart.
-				return dateStart.AddSeconds(Convert.ToDouble(Duration));
+				return DateStart.AddSeconds(Convert.ToDouble(Duration));
 			}
 		}
 
@@ -210,16 +209,15 @@ namespace ZapDreamBoxLibrary
 		{
 			if (!string.IsNullOrEmpty(fileName))
 			{
-				var fileToCompress = fileName;
 				// The output sits next to the input with ".gz" appended; File.Create overwrites an
 				// existing file with that name.
-				var compressedFile = fileToCompress + ".gz";
+				var compressedFile = fileName + ".gz";
 				if (!string.IsNullOrEmpty(newFileOutput))
 				{
 					compressedFile = newFileOutput + ".gz";
 				}
 
-				using (var sourceStream = File.OpenRead(fileToCompress))
+				using (var sourceStream = File.OpenRead(fileName))
 				using (var destinationStream = new GZipStream(File.Create(compressedFile), CompressionMode.Compress))
 				{
 					Write(sourceStream, destinationStream);
@@ -234,12 +232,11 @@ namespace ZapDreamBoxLibrary
 			// written and null is returned.
 			if (fileName != null && Path.GetExtension(fileName).Equals(".gz", StringComparison.OrdinalIgnoreCase))
 			{
-				var name = fileName;
 				// The output path is the input path without ".gz", and File.Create overwrites any
 				// existing file there.
-				decompressedFile = Path.Combine(Path.GetDirectoryName(name), Path.GetFileNameWithoutExtension(name));
+				decompressedFile = Path.Combine(Path.GetDirectoryName(fileName), Path.GetFileNameWithoutExtension(fileName));
 
-				using (var sourceStream = new GZipStream(File.OpenRead(name), CompressionMode.Decompress))
+				using (var sourceStream = new GZipStream(File.OpenRead(fileName), CompressionMode.Decompress))
 				using (var destinationStream = File.Create(decompressedFile))
 				{
 					Write(sourceStream, destinationStream);
@@ -636,8 +633,7 @@ namespace ZapDreamBoxLibrary
 		{
 			get
 			{
-				DateTime dateStart = DateStart;
-				return dateStart.AddSeconds(Convert.ToDouble(Duration));
+				return DateStart.AddSeconds(Convert.ToDouble(Duration));
 			}
 		}
 	}
