@@ -153,8 +153,6 @@ namespace ZapDreamBox
             _imageListLogos = new Logos();
             if (Directory.Exists(Path.Combine(Application.StartupPath, "logos")))
             {
-                var dreambox = new Enigma2Channel();
-
                 listChannels.SmallImageList = new ImageList();
                 int imageIndex = 0;
                 // A logo's ImageIndex is its position in SmallImageList. Both are appended
@@ -207,12 +205,12 @@ namespace ZapDreamBox
             mnuForceConnect.Text = _trans[3];
             mnuQuit.Text = _trans[4];
             mnuPower.Text = _trans[5];
-            mnuFontSize.Text = (ctxtMnuFontSize.Text = _trans[6]);
-            mnuFontSmaller.Text = (ctxtMenuFontSmaller.Text = _trans[7]);
-            mnuFontBigger.Text = (ctxtMnuFontBigger.Text = _trans[8]);
+            mnuFontSize.Text = ctxtMnuFontSize.Text = _trans[6];
+            mnuFontSmaller.Text = ctxtMenuFontSmaller.Text = _trans[7];
+            mnuFontBigger.Text = ctxtMnuFontBigger.Text = _trans[8];
             mnuPreferences.Text = _trans[9];
-            mnuJustZap.Text = (ctxMnuJustZap.Text = _trans[10]);
-            mnuEPG.Text = (ctxMenuEPG.Text = _trans[11]);
+            mnuJustZap.Text = ctxMnuJustZap.Text = _trans[10];
+            mnuEPG.Text = ctxMenuEPG.Text = _trans[11];
             mnuShowTimer.Text = _trans[13];
             mnuAbout.Text = _trans[15];
             mnuChannels.Text = _trans[17];
@@ -379,8 +377,7 @@ namespace ZapDreamBox
 
             await LightCurrentChannel();
             await GetSignal();
-            var isRecording = await IsRecording();
-            _isRecording = isRecording;
+            _isRecording = await IsRecording();
 
             btnGo.Enabled = true;
         }
@@ -923,8 +920,7 @@ namespace ZapDreamBox
             var result = await await Task.Run(async () =>
             {
                 var bl = new Enigma2BusinessLogic(_dreamboxSettings);
-                var t = await bl.About();
-                return t;
+                return await bl.About();
             })
                 .ContinueWith(async task =>
                 {

@@ -68,7 +68,7 @@ namespace ZapDreamBox
             {
                 // Cuts at the first hyphen, so "en-US" becomes "en"; without a hyphen the whole
                 // name is kept. The match is case-sensitive.
-                string langEn = lang.Substring(0, lang.IndexOf('-') == -1 ? lang.Length : lang.IndexOf('-')); ;
+                string langEn = lang.Substring(0, lang.IndexOf('-') == -1 ? lang.Length : lang.IndexOf('-'));
 
                 foreach (Translation translation in this)
                 {
@@ -85,7 +85,7 @@ namespace ZapDreamBox
             {
                 // Uses the language saved in settings, trimmed the same way.
                 string langEn = ZapEnigma2.Properties.Settings.Default.Language;
-                langEn = langEn.Substring(0, langEn.IndexOf('-') == -1 ? langEn.Length : langEn.IndexOf('-')); ;
+                langEn = langEn.Substring(0, langEn.IndexOf('-') == -1 ? langEn.Length : langEn.IndexOf('-'));
 
                 foreach (Translation translation in this)
                 {

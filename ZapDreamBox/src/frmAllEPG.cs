@@ -221,8 +221,7 @@ namespace ZapDreamBox
                 }).ContinueWith(task =>
                 {
                     txtDescription.ResetText();
-                    var desc = Common.Clean(task.Result);
-                    txtDescription.Text = desc;
+                    txtDescription.Text = Common.Clean(task.Result);
                 }, scheduler);
                 EndWatch(GetCurrentMethod());
             }
@@ -689,7 +688,6 @@ namespace ZapDreamBox
 
         private tvChannel GetTvChannel(string channel)
         {
-            ChannelMatchKind _;
             return GetTvChannel(channel, out _);
         }
 
@@ -945,7 +943,6 @@ namespace ZapDreamBox
             progressBar1.Value = 0;
             progressBar1.Visible = true;
             progressBar1.Maximum = rowCount + 1;
-            progressBar1.Visible = true;
             progressBar1.Update();
             lblPleaseWait.Visible = true;
             lblPleaseWait.Text = text;
@@ -1649,8 +1646,7 @@ namespace ZapDreamBox
                     var index1 = index;
                     await Task.Run(() =>
                     {
-                        var tvprogramme = newList[index1];
-                        return tvprogramme;
+                        return newList[index1];
                     }).ContinueWith(task =>
                     {
                         if (task.Result != null)

@@ -66,14 +66,14 @@ namespace ZapDreamBox
                         // column.
                         if(timer.State == "3")
                         {
-                            foreach (var lvs in item.SubItems)
-                                (lvs as ListViewItem.ListViewSubItem).ForeColor = Color.LightSlateGray;
+                            foreach (ListViewItem.ListViewSubItem lvs in item.SubItems)
+                                lvs.ForeColor = Color.LightSlateGray;
                             item.Checked = true;
                         }
                         else if (timer.State == "2")
                         {
-                            foreach (var lvs in item.SubItems)
-                                (lvs as ListViewItem.ListViewSubItem).ForeColor = Color.Red;
+                            foreach (ListViewItem.ListViewSubItem lvs in item.SubItems)
+                                lvs.ForeColor = Color.Red;
                             var sub = item.SubItems[0];
                             sub.Text = sub.Text + " (" + _trans[53] + ")";
                         }
