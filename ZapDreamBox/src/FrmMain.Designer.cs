@@ -294,7 +294,7 @@ namespace ZapDreamBox
             this.mnuStandby.Size = new System.Drawing.Size(232, 34);
             this.mnuStandby.Tag = "0";
             this.mnuStandby.Text = "Standby";
-            this.mnuStandby.Click += new System.EventHandler(this.RebootDreamBox);
+            this.mnuStandby.Click += new System.EventHandler(this.ChangePowerState);
             // 
             // mnuDeepStandby
             // 
@@ -302,7 +302,7 @@ namespace ZapDreamBox
             this.mnuDeepStandby.Size = new System.Drawing.Size(232, 34);
             this.mnuDeepStandby.Tag = "1";
             this.mnuDeepStandby.Text = "Deep Standby";
-            this.mnuDeepStandby.Click += new System.EventHandler(this.RebootDreamBox);
+            this.mnuDeepStandby.Click += new System.EventHandler(this.ChangePowerState);
             // 
             // mnuReboot
             // 
@@ -310,7 +310,7 @@ namespace ZapDreamBox
             this.mnuReboot.Size = new System.Drawing.Size(232, 34);
             this.mnuReboot.Tag = "2";
             this.mnuReboot.Text = "Reboot";
-            this.mnuReboot.Click += new System.EventHandler(this.RebootDreamBox);
+            this.mnuReboot.Click += new System.EventHandler(this.ChangePowerState);
             // 
             // mnuRestartEnigma
             // 
@@ -318,7 +318,7 @@ namespace ZapDreamBox
             this.mnuRestartEnigma.Size = new System.Drawing.Size(232, 34);
             this.mnuRestartEnigma.Tag = "3";
             this.mnuRestartEnigma.Text = "Restart Enigma";
-            this.mnuRestartEnigma.Click += new System.EventHandler(this.RebootDreamBox);
+            this.mnuRestartEnigma.Click += new System.EventHandler(this.ChangePowerState);
             // 
             // mnuWebRemote
             // 

@@ -1045,7 +1045,7 @@ namespace ZapDreamBox
         /// <summary>
         /// The menu item's numeric Tag is cast to EnumPowerState unchanged.
         /// </summary>
-        private async Task Reboot(int state)
+        private async Task SetPowerState(int state)
         {
             TaskScheduler uiScheduler = TaskScheduler.FromCurrentSynchronizationContext();
             await Task.Factory.StartNew(async () =>
@@ -1069,10 +1069,10 @@ namespace ZapDreamBox
             }, CancellationToken.None, TaskCreationOptions.None, uiScheduler);
         }
 
-        private async void RebootDreamBox(object sender, EventArgs e)
+        private async void ChangePowerState(object sender, EventArgs e)
         {
             int state = Convert.ToInt32(((ToolStripMenuItem)sender).Tag.ToString());
-            await Reboot(state);
+            await SetPowerState(state);
         }
 
         private async Task FillListViewWithChannels(BouquetList bouquets)

@@ -84,27 +84,27 @@ namespace ZapDreamBox
 
                 foreach (Event epg in _eventList.Events)
                 {
-                    var viewer = new ListViewItem();
+                    var row = new ListViewItem();
                     // Without this the row's style overrides each subitem, and the per-subitem
                     // BackColor below would not show.
-                    viewer.UseItemStyleForSubItems = false;
-                    viewer.Text = $"{epg.DateStart:dd/MM/yyyy HH:mm} - {epg.DateStop:HH:mm}";
-                    viewer.SubItems.Add(epg.Title);
-                    viewer.Tag = epg;
+                    row.UseItemStyleForSubItems = false;
+                    row.Text = $"{epg.DateStart:dd/MM/yyyy HH:mm} - {epg.DateStop:HH:mm}";
+                    row.SubItems.Add(epg.Title);
+                    row.Tag = epg;
 
                     // A non-null color marks an event that matches an existing timer. Such rows
                     // are tinted in every column and get image 0.
                     Color? color = Common.CompareColor(epg, timerList);
                     if (color != null)
                     {
-                        foreach (ListViewItem.ListViewSubItem subItem in viewer.SubItems)
+                        foreach (ListViewItem.ListViewSubItem subItem in row.SubItems)
                         {
                             subItem.BackColor = color.Value;
                         }
-                        viewer.ImageIndex = 0;
+                        row.ImageIndex = 0;
                     }
 
-                    listEPG.Items.Add(viewer);
+                    listEPG.Items.Add(row);
                 }
                 listEPG.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
             }

@@ -82,7 +82,7 @@ namespace ZapDreamBox.Tests
             Assert.Equal("7.4/10", p.starRating[0].value);
             Assert.Equal("1234", p.starRating[0].votes);
             Assert.Equal("Press", p.starRating[1].system);
-            Assert.Equal("01:45", Common.ConvertDataRowToEpg(p).Duration);
+            Assert.Equal("01:45", Common.ConvertProgrammeToEpg(p).Duration);
         }
 
         [Theory]

@@ -200,7 +200,7 @@ namespace ZapDreamBox
         /// Builds an Event whose Start is the total seconds since 0001-01-01 and whose Duration is
         /// formatted as hh:mm.
         /// </summary>
-        public static Event ConvertDataRowToEpg(tvProgramme p)
+        public static Event ConvertProgrammeToEpg(tvProgramme p)
         {
             var timeBegin = TimeSpan.FromTicks(p.StartDate.Ticks).TotalSeconds;
             var timeEnd = TimeSpan.FromTicks(p.StopDate.Ticks).TotalSeconds;
@@ -253,23 +253,23 @@ namespace ZapDreamBox
         /// </summary>
         public static System.Drawing.Color? CompareColor(Event epg, TimerList timers)
         {
-            System.Drawing.Color? isCurrent = null;
+            System.Drawing.Color? color = null;
             var result = Compare(epg, timers);
             if (result != null)
             {
                 switch (result)
                 {
                     case 0:
-                        isCurrent = System.Drawing.Color.FromArgb(255, 130, 130);
+                        color = System.Drawing.Color.FromArgb(255, 130, 130);
                         break;
                     case -1:
                     case 1:
-                        isCurrent = System.Drawing.Color.FromArgb(255, 230, 230);
+                        color = System.Drawing.Color.FromArgb(255, 230, 230);
                         break;
                 }
             }
 
-            return isCurrent;
+            return color;
         }
 
         #endregion
@@ -401,11 +401,11 @@ namespace ZapDreamBox
         {
             var dateFormatUtc = dateHeure.ToUniversalTime();
 
-            var yesterday = dateHeure.AddHours(-1);
+            var hourBefore = dateHeure.AddHours(-1);
 
             // This is true only in the first hour after the clocks go back, when the hour before
             // was still in daylight time.
-            if (yesterday.IsDaylightSavingTime()
+            if (hourBefore.IsDaylightSavingTime()
                 && !dateHeure.IsDaylightSavingTime())
             {
                 dateFormatUtc = dateFormatUtc.AddHours(-1);
