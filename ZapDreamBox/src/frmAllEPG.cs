@@ -235,27 +235,27 @@ namespace ZapDreamBox
         {
             return await Task.Run(() =>
             {
-                var logo = Common.GetLogoChannel(serviceName);
-                var icon = _imageListLogos[logo];
-                if (icon == null)
+                var logoName = Common.GetLogoChannel(serviceName);
+                var logo = _imageListLogos[logoName];
+                if (logo == null)
                 {
-                    if (logo.EndsWith("hd"))
+                    if (logoName.EndsWith("hd"))
                     {
-                        logo = logo.Substring(0, logo.Length - 2);
-                        icon = _imageListLogos[logo];
+                        logoName = logoName.Substring(0, logoName.Length - 2);
+                        logo = _imageListLogos[logoName];
                     }
                     else
                     {
-                        logo = logo + "hd";
-                        icon = _imageListLogos[logo];
+                        logoName = logoName + "hd";
+                        logo = _imageListLogos[logoName];
                     }
 
-                    if (icon == null)
+                    if (logo == null)
                     {
-                        _log.Trace("Logo '{0}' not found. Service Name: '{1}'", logo, serviceName);
+                        _log.Trace("Logo '{0}' not found. Service Name: '{1}'", logoName, serviceName);
                     }
                 }
-                return icon;
+                return logo;
             });
         }
 
